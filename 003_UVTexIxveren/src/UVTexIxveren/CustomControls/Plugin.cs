@@ -1,0 +1,226 @@
+using System;
+using System.Threading;
+using System.Windows.Forms;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using DotNetEx.String;
+using MQCLI;
+using MQCLI.Plugins;
+
+namespace UVTexIxveren.CustomControls
+{
+	public class Plugin : MQCLI.Plugins.CommandPlugin
+	{
+		MainEditForm m_dlg;
+
+		/// <summary>
+		/// Every host callback is passed on to the main window only while one exists; otherwise a
+		/// neutral default is returned.
+		/// </summary>
+		public override unsafe int Activate(MQCDocument* doc, int flag)
+		{
+			{
+				MainEditForm r;
+
+				r = m_dlg;
+				if (r is not null)
+				{
+					return r.Activate(doc, flag);
+				}
+			}
+
+			return flag;
+		}
+
+		public override void Exit()
+		{
+			{
+				MainEditForm r;
+
+				r = m_dlg;
+				if (r is not null)
+				{
+					r.Exit();
+				}
+
+				m_dlg = null;
+			}
+		}
+
+		public override unsafe int IsActivated(MQCDocument* doc)
+		{
+			{
+				MainEditForm r;
+
+				r = m_dlg;
+				if (r is not null)
+				{
+					return r.IsActivated();
+				}
+			}
+
+			return 0;
+		}
+
+		public override unsafe void OnEndDocument(MQCDocument* doc)
+		{
+			{
+				MainEditForm r;
+
+				r = m_dlg;
+				if (r is not null)
+				{
+					r.OnEndDocument();
+				}
+			}
+
+			return;
+		}
+
+		public override unsafe void OnMaterialModified(MQCDocument* doc)
+		{
+			{
+				MainEditForm r;
+
+				r = m_dlg;
+				if (r is not null)
+				{
+					r.OnMaterialModified(doc);
+				}
+			}
+
+			return;
+		}
+
+		public override unsafe void OnNewDocument(MQCDocument* doc, sbyte* filename, MQStationPlugin.NEW_DOCUMENT_PARAM* param)
+		{
+			{
+				MainEditForm r;
+
+				r = m_dlg;
+				if (r is not null)
+				{
+					r.OnNewDocument(doc, filename, param);
+				}
+			}
+
+			return;
+		}
+
+		public override unsafe void OnUpdateMaterialList(MQCDocument* doc)
+		{
+			{
+				MainEditForm r;
+
+				r = m_dlg;
+				if (r is not null)
+				{
+					// The material-list and object-list updates are both forwarded as
+					// OnMaterialModified.
+					r.OnMaterialModified(doc);
+				}
+			}
+
+			return;
+		}
+
+		public override unsafe void OnUpdateObjectList(MQCDocument* doc)
+		{
+			{
+				MainEditForm r;
+
+				r = m_dlg;
+				if (r is not null)
+				{
+					r.OnMaterialModified(doc);
+				}
+			}
+
+			return;
+		}
+		public override unsafe void OnSaveDocument(MQCDocument* doc, sbyte* filename, MQStationPlugin.SAVE_DOCUMENT_PARAM* param)
+		{
+			{
+				MainEditForm r;
+
+				r = m_dlg;
+				if (r is not null)
+				{
+					r.OnSaveDocument(doc, filename, param);
+				}
+			}
+
+			return;
+		}
+
+		/// <summary>
+		/// Writes the exception to exception.txt in the current directory and always returns false.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual unsafe bool OnException(Exception ex)
+		{
+			string appTitle, updatedText, accessUrl, errString, detailString;
+			bool fileUpdated;
+
+			appTitle = new string((sbyte*)this.GetPlugInName());
+			updatedText = new string((sbyte*)this.EnumString());
+			accessUrl = "exception.txt";
+
+			errString = string.Format("Exception happened. Check error log.{0}{1}", Environment.NewLine, accessUrl);
+			detailString = null;
+			{
+				fileUpdated = false;
+				try
+				{
+					System.IO.StreamWriter file;
+
+					bool mutexNew;
+
+					// A named mutex built from the plugin name, the enum string and the file name
+					// serialises log writes from different processes. The call asks for initial
+					// ownership; waiting happens only when the mutex already existed, and the
+					// mutex is never released here.
+					var mutex = new Mutex(
+						true,
+						(appTitle + updatedText + accessUrl),
+						out mutexNew);
+
+					{
+						detailString = ex.ToNestedMultilineString("\t", 0);
+
+						if (mutex is not null)
+						{
+							if (!mutexNew)
+							{
+								mutex.WaitOne(Timeout.Infinite);
+							}
+
+							var assembly = Assembly.GetEntryAssembly();
+							file = new System.IO.StreamWriter(accessUrl, true);
+							file.WriteLine(assembly.ToString());
+							file.WriteLine(assembly.Location);
+							file.WriteLine("happened at " + DateTime.Now.ToString("yyyyMMdd_HHmmss"));
+							file.WriteLine(ex.ToNestedMultilineString("\t", 1));
+							file.Close();
+
+							fileUpdated = true;
+						}
+					}
+				}
+				catch (Exception)
+				{
+				}
+			}
+
+			// When the log file could not be written, the message box shows the exception details
+			// instead.
+			if (!fileUpdated)
+			{
+				errString = "Log File AccessError." + (detailString != null ? detailString : "");
+			}
+
+			MessageBox.Show(errString, updatedText);
+			return false;
+		}
+	}
+}
