@@ -4,6 +4,7 @@ using System.Drawing;
 using OpenTK;
 using UVTexIxveren.Scripting;
 using System.Runtime.Serialization;
+using Exception = System.Exception;
 
 /// <summary>
 /// ベイクスクリプトの例

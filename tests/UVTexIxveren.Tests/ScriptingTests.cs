@@ -1,0 +1,116 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using UVTexIxveren.Scripting;
+using Xunit;
+using Face = UVTexIxveren.Scripting.ScriptMain.Face;
+
+public class ScriptingTests
+{
+    internal class BakeConfig : IBakeTextureConfig
+    {
+        public int BakeTextureBaseColor { get; set; }
+        public float BakeTextureBorder { get; set; }
+        public string BakeTextureLastFilePath { get; set; }
+        public Size BakeTextureImageSize { get; set; }
+    }
+
+    internal static string OutputFile(string name) => System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name);
+
+    internal static string ScriptReferences =>
+        string.Join(",", "System.dll", "System.Drawing.dll", OutputFile("UVTexIxveren.Scripting.dll"), OutputFile("OpenTK.dll"));
+
+    internal static string WriteScript(string fileName, string code)
+    {
+        var dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "uvtex-tests-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        var path = System.IO.Path.Combine(dir, fileName);
+        File.WriteAllText(path, code);
+        return path;
+    }
+
+    internal static Face Triangle(uint id, float nz, params float[] pointNormalZ)
+    {
+        var pts = pointNormalZ.Select((z, i) => new Face.Point(i, i % 2, Color.Blue, 0, (float)Math.Sqrt(1 - z * z), z)).ToArray();
+        return new Face(id, 0, 0, nz, pts);
+    }
+
+    [Fact]
+    public void EdgeBakeDllRunsAndItsSettingsLoadBack()
+    {
+        var config = new BakeConfig();
+        using (var scripts = new AssemblyCollection(config))
+        {
+            scripts.AddAssembly(OutputFile("EdgeBake.dll"));
+            var target = Assert.IsType<ScriptObject>(Assert.Single(scripts.EditTargets));
+            var bake = Assert.IsType<EdgeBake>(target.ScriptMain);
+            bake.Smooth = EdgeBake.SmoothMode.None;
+
+            var faces = new[] { Triangle(1, 1, 1, 0, -1) };
+            target.ScriptMain.OnUVOperation(faces);
+            Assert.Equal(new[] { 255, 127, 0 }, faces[0].Points.Select(p => (int)p.Color.R));
+            Assert.All(faces[0].Points, p => Assert.Equal(255, p.Color.A));
+
+            bake.BlackoutAngle = 90f;
+            var saved = scripts.ToSerializedString();
+
+            using (var loaded = new AssemblyCollection(config, saved))
+            {
+                var restored = Assert.IsType<EdgeBake>(Assert.IsType<ScriptObject>(Assert.Single(loaded.EditTargets)).ScriptMain);
+                Assert.Equal(90f, restored.BlackoutAngle);
+                Assert.Equal(EdgeBake.SmoothMode.None, restored.Smooth);
+            }
+        }
+    }
+
+    [Fact]
+    public void SourceScriptIsCompiledByRebuild()
+    {
+        var path = WriteScript("Red.cs", @"
+public class Red : UVTexIxveren.Scripting.ScriptMain
+{
+    public override void OnUVOperation(Face[] faces)
+    {
+        foreach (var f in faces) foreach (var p in f.Points) p.Color = System.Drawing.Color.Red;
+    }
+}");
+        using (var scripts = new AssemblyCollection(new BakeConfig()))
+        {
+            var compiled = Assert.IsType<CompiledAssembly>(scripts.AddAssembly(path));
+            Assert.Empty(compiled.Objects);
+            compiled.ReferencedAssemblies = ScriptReferences;
+            Assert.True(compiled.Rebuild());
+
+            var script = Assert.Single(compiled.Objects);
+            var faces = new[] { Triangle(1, 1, 1, 1, 1) };
+            script.OnUVOperation(faces);
+            Assert.All(faces[0].Points, p => Assert.Equal(Color.Red.ToArgb(), p.Color.ToArgb()));
+        }
+    }
+
+    [Fact]
+    public void CompileErrorGivesCompileExceptionWithTheErrors()
+    {
+        var path = WriteScript("Broken.cs", "public class Broken : UVTexIxveren.Scripting.ScriptMain { int }");
+        using (var scripts = new AssemblyCollection(new BakeConfig()))
+        {
+            var compiled = (CompiledAssembly)scripts.AddAssembly(path);
+            compiled.ReferencedAssemblies = ScriptReferences;
+            var ex = Assert.Throws<CompileException>(() => compiled.Rebuild());
+            Assert.True(ex.Results.Errors.HasErrors);
+        }
+    }
+
+    [Fact]
+    public void UnknownFileTypeAndMissingFileAreRefused()
+    {
+        var path = WriteScript("notes.xyz", "text");
+        using (var scripts = new AssemblyCollection(new BakeConfig()))
+        {
+            var compiled = (CompiledAssembly)scripts.AddAssembly(path);
+            Assert.Throws<FileNotSupportedException>(() => compiled.Rebuild());
+            Assert.Throws<UVTexIxveren.Scripting.FileNotFoundException>(() => scripts.AddAssembly(path + ".missing"));
+        }
+    }
+}
