@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using OpenTK;
 
-using DotNetEx.GeometryEx;
 using UVTexIxveren.Scripting;
 using DotNetEx.String;
 

@@ -115,13 +115,12 @@ namespace UVTexIxveren.CustomControls
             //点の座標値と比較し、同値かどうかを判定する
             public bool Equals(ref Vector2 beginPoint, ref Vector2 endPoint, float epsilon)
             {
-                // Stored edges keep Begin.X >= End.X, so the query pair is compared against the
-                // stored pair in matching X order. Equal X values take the else branch, so a
-                // vertical edge given in reverse order may not match.
-                if (beginPoint.X < endPoint.X) return Math.Abs(m_beginPt.X - beginPoint.X) <= epsilon && Math.Abs(m_beginPt.Y - beginPoint.Y) <= epsilon
-                    && Math.Abs(m_endPt.X - endPoint.X) <= epsilon && Math.Abs(m_endPt.Y - endPoint.Y) <= epsilon;
-                else return Math.Abs(m_endPt.X - beginPoint.X) <= epsilon && Math.Abs(m_endPt.Y - beginPoint.Y) <= epsilon
-                        && Math.Abs(m_beginPt.X - endPoint.X) <= epsilon && Math.Abs(m_beginPt.Y - endPoint.Y) <= epsilon;
+                // The same segment matches in either direction, so the edge shared by two faces
+                // (walked one way by each) is found.
+                return (Math.Abs(m_beginPt.X - beginPoint.X) <= epsilon && Math.Abs(m_beginPt.Y - beginPoint.Y) <= epsilon
+                    && Math.Abs(m_endPt.X - endPoint.X) <= epsilon && Math.Abs(m_endPt.Y - endPoint.Y) <= epsilon)
+                    || (Math.Abs(m_endPt.X - beginPoint.X) <= epsilon && Math.Abs(m_endPt.Y - beginPoint.Y) <= epsilon
+                        && Math.Abs(m_beginPt.X - endPoint.X) <= epsilon && Math.Abs(m_beginPt.Y - endPoint.Y) <= epsilon);
             }
 
             //所有Polygonにくわえることの宣言　を想定した カウンタのインクリメント

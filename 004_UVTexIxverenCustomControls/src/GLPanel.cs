@@ -189,7 +189,7 @@ namespace UVTexIxveren.CustomControls {
         /// </summary>
         [
             Description("GLのソフト側ダブルバッファの有効/無効を取得,設定します。Forms.ControlStyles.OptimizedDoubleBufferの設定を書き換えます。チラツキに効果がある時があります。GLBackgroundSelfRenderをfalseにする時はtrueにしてください。"),
-            DefaultValue(true)
+            DefaultValue(false)
         ]
         public bool GLSoftwareDoubleBuffer {
             get {
@@ -601,8 +601,9 @@ namespace UVTexIxveren.CustomControls {
 
             InitializeComponent();
             // Set after InitializeComponent because the setter reads the style of GLControl, which
-            // exists only from then on.
-            GLSoftwareDoubleBuffer = true;
+            // exists only from then on. Off, because the software buffer is copied to the window
+            // after the paint and would cover what GL drew.
+            GLSoftwareDoubleBuffer = false;
         }
 
         protected override void OnGotFocus(EventArgs e) {

@@ -73,7 +73,7 @@ namespace UVTexIxveren.CustomControls
             this.btnPilotSwitch = new System.Windows.Forms.Button();
             this.btnCanvasSwitch = new DotNetEx.CustomControls.StyleNonSelectableButton();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.pnlGL = new UVTexIxveren.GLPanel();
+            this.pnlGL = new UVTexIxveren.CustomControls.GLPanel();
             this.tableLayoutPanel6 = new System.Windows.Forms.TableLayoutPanel();
             this.chkDisplayTransparent = new System.Windows.Forms.CheckBox();
             this.chkDisplayFill = new System.Windows.Forms.CheckBox();
@@ -1070,7 +1070,7 @@ namespace UVTexIxveren.CustomControls
             this.pnlGL.ForeColor = System.Drawing.Color.White;
             this.pnlGL.GLBackColor = System.Drawing.Color.White;
             this.pnlGL.GLBackgroundImage = global::UVTexIxveren.CustomControls.Properties.Resources.check2x2;
-            this.pnlGL.GLCantFocusRender = UVTexIxveren.GLPanel.CantFocusRenderMode.DefaultBackground;
+            this.pnlGL.GLCantFocusRender = UVTexIxveren.CustomControls.GLPanel.CantFocusRenderMode.DefaultBackground;
             this.pnlGL.GLLocation = new System.Drawing.Point(42, 0);
             this.pnlGL.GLPaintSuspend = false;
             this.pnlGL.GLSize = new System.Drawing.Size(464, 464);
