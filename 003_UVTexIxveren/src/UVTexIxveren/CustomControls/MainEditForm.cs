@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Collections.ObjectModel;
-using Drawing = System.Drawing;
 using Forms = System.Windows.Forms;
 using ComponentModel = System.ComponentModel;
 using Globalization = System.Globalization;
@@ -46,13 +45,13 @@ namespace UVTexIxveren.CustomControls
 		/// (-1, -1) marks "no grid cell": mousePosition returns it when the cursor is off the
 		/// canvas or no resolution is chosen, and it resets the stored mouse and drag positions.
 		/// </summary>
-		public static Drawing.Point EmptyPosition { get { return new Drawing.Point(-1, -1); } }
+		public static System.Drawing.Point EmptyPosition { get { return new System.Drawing.Point(-1, -1); } }
 		/// <summary>空の矩形です。</summary>
-		public static Drawing.RectangleF EmptyRectangleF { get { return new Drawing.RectangleF(float.NaN, float.NaN, float.NaN, float.NaN); } }
+		public static System.Drawing.RectangleF EmptyRectangleF { get { return new System.Drawing.RectangleF(float.NaN, float.NaN, float.NaN, float.NaN); } }
 
 		/// <summary>空の矩形であるかどうかを取得します。</summary>
 		[return: MarshalAs(UnmanagedType.U1)]
-		public static bool IsEmptyRectangleF(Drawing.RectangleF rc) {
+		public static bool IsEmptyRectangleF(System.Drawing.RectangleF rc) {
 			// Any one NaN makes the rectangle empty. NaN never compares equal, even to itself, so
 			// comparing against EmptyRectangleF would not detect it and this test must be used.
 			return 0 != ((float.IsNaN(rc.Left) || float.IsNaN(rc.Top) || float.IsNaN(rc.Width) || float.IsNaN(rc.Height)) ? 1 : 0);
@@ -95,7 +94,7 @@ namespace UVTexIxveren.CustomControls
 		int BakeTextureH;
 
 		/// <summary>テクスチャ設定ウィンドウのサイズです。</summary>
-		Drawing.Size TexSetFormSize;
+		System.Drawing.Size TexSetFormSize;
 
 		/// <summary>シェーダープログラムです。</summary>
 		int m_glShaderProgram;
@@ -234,7 +233,7 @@ namespace UVTexIxveren.CustomControls
 			}
 
 			/// <summary>変換データのリストです。</summary>
-			public virtual ReadOnlyCollection<EditData> EditDataItems { get { return m_payload.EditDataItems; } }
+			public virtual ReadOnlyCollection<EditData> EditDataItems { get { return ((IDocumentFormat)m_payload).EditDataItems; } }
 
 			#region コンストラクタ
 			/// <summary>初期化します。</summary>
@@ -334,7 +333,7 @@ namespace UVTexIxveren.CustomControls
 					customBakeForm.OpenFileDialogScriptFilterIndex = dlg.m_customBakeScriptFileFilterIndex;
 
 					//エラー表示ウィンドウのサイズを設定します。
-					customBakeForm.CompileResultWindowSize = new Drawing.Size(dlg.m_buildResultWinX, dlg.m_buildResultWinY);
+					customBakeForm.CompileResultWindowSize = new System.Drawing.Size(dlg.m_buildResultWinX, dlg.m_buildResultWinY);
 
 					//スクリプトダイアログを開きます。
 					customBakeForm.ShowDialog(dlg);
@@ -636,9 +635,9 @@ namespace UVTexIxveren.CustomControls
 			}
 
 			/// <summary>ベイクするテクスチャのサイズです。</summary>
-			public virtual Drawing.Size BakeTextureImageSize
+			public virtual System.Drawing.Size BakeTextureImageSize
 			{
-				get { return new Drawing.Size(m_dlg.BakeTextureW, m_dlg.BakeTextureH); }
+				get { return new System.Drawing.Size(m_dlg.BakeTextureW, m_dlg.BakeTextureH); }
 				set {
 					m_dlg.BakeTextureW = value.Width;
 					m_dlg.BakeTextureH = value.Height;
@@ -657,7 +656,7 @@ namespace UVTexIxveren.CustomControls
 			{
 				// The script sees only the two canvas modes; vertex-colour preview wins when its
 				// radio button is checked.
-				get { return m_dlg.rdbDisplayVColorPreview.Checked ? CanvasMode.VColorPreview : CanvasMode.Normal; }
+				get { return m_dlg.rdbDisplayVColorPreview.Checked ? CanvasMode.VertexColorPreview : CanvasMode.Normal; }
 			}
 
 			/// <summary>ドキュメントです。</summary>
@@ -667,7 +666,7 @@ namespace UVTexIxveren.CustomControls
 			}
 
 			/// <summary>ダイアログのサイズです。</summary>
-			public virtual Drawing.Size FormSize
+			public virtual System.Drawing.Size FormSize
 			{
 				get { return m_dlg.Size; }
 			}
@@ -679,7 +678,7 @@ namespace UVTexIxveren.CustomControls
 			}
 
 			/// <summary>テクスチャ設定ウィンドウのサイズです。</summary>
-			public virtual Drawing.Size TextureSetFormSize
+			public virtual System.Drawing.Size TextureSetFormSize
 			{
 				get { return m_dlg.TexSetFormSize; }
 				set { m_dlg.TexSetFormSize = value; }
@@ -702,10 +701,10 @@ namespace UVTexIxveren.CustomControls
 		Document m_docData;
 
 		/// <summary>キャンバスのマウスポインタの位置です。</summary>
-		Drawing.Point m_mousePosition;
+		System.Drawing.Point m_mousePosition;
 
 		/// <summary>キャンバスのマウスドラッグの開始位置です。</summary>
-		Drawing.Point m_mouseDragStartPosition;
+		System.Drawing.Point m_mouseDragStartPosition;
 
 		/// <summary>グリッド分割数を取得します。</summary>
 		int GridResolution {
@@ -722,20 +721,20 @@ namespace UVTexIxveren.CustomControls
 		}
 
 		/// <summary>定義域の参照値に変換して取得します。</summary>
-		Drawing.Point mousePosition { get {
+		System.Drawing.Point mousePosition { get {
 			//グリッド座標
 			var gridResolution = GridResolution;
 
 			//グリッドが0以下だと判定したい
 			if (0 < gridResolution) {
 				//現在のマウスの座標を取得します。
-				var mousePoint = Drawing.Point.Empty;
+				var mousePoint = System.Drawing.Point.Empty;
 
 				//OpenGLパネルの座標に変換された値
 				var cursoreInGL = pnlGL.GLPointToClient(Forms.Cursor.Position);
 				// Only points inside the GL client area map to a cell; anything outside returns
 				// EmptyPosition.
-				var localRect   = new Drawing.Rectangle(0, 0, pnlGL.GLSize.Width, pnlGL.GLSize.Height);
+				var localRect   = new System.Drawing.Rectangle(0, 0, pnlGL.GLSize.Width, pnlGL.GLSize.Height);
 				if (localRect.Contains(cursoreInGL)) {
 					var panelSize = pnlGL.GLSize;
 					var glSize = pnlGL.GLSize;
@@ -744,7 +743,7 @@ namespace UVTexIxveren.CustomControls
 					// cell index, e.g. resolution 16, width 512, X 100: 1600 / 512 = cell 3.
 					var canvasY = cursoreInGL.Y * gridResolution;
 					var canvasX = cursoreInGL.X * gridResolution;
-					mousePoint = new Drawing.Point(canvasX / glSize.Width, canvasY / panelSize.Height);
+					mousePoint = new System.Drawing.Point(canvasX / glSize.Width, canvasY / panelSize.Height);
 
 					return mousePoint;
 				}
@@ -754,7 +753,7 @@ namespace UVTexIxveren.CustomControls
 		} }
 
 		/// <summary>グリッド分割指定値に基づく矩形領域をキャンバス座標に変換したものを取得します。</summary>
-		Drawing.RectangleF GetGridCursorRectangle(Drawing.Point pt)
+		System.Drawing.RectangleF GetGridCursorRectangle(System.Drawing.Point pt)
 		{
 			//グリッド座標
 			var gridResolution = GridResolution;
@@ -762,7 +761,7 @@ namespace UVTexIxveren.CustomControls
 			//グリッドが0以下だと判定したい
 			if (0 < gridResolution) {
 				//指定の矩形領域にマウスのカーソルが含まれているか検証したい
-				var rect = new Drawing.Rectangle(0, 0, gridResolution, gridResolution);
+				var rect = new System.Drawing.Rectangle(0, 0, gridResolution, gridResolution);
 				// Cells outside 0..resolution-1 return EmptyRectangleF; this also keeps pt
 				// non-negative for the unsigned casts below.
 				if (rect.Contains(pt)) {
@@ -770,7 +769,7 @@ namespace UVTexIxveren.CustomControls
 					var gridSquareDimension = gridResolution; //int
 					
 					var panelMatrixSquareMax = (float) gridSquareDimension;
-					var panelSize_glSize = pnlGL.GLSize; //Drawing.Size
+					var panelSize_glSize = pnlGL.GLSize; //System.Drawing.Size
 					// Pixel edges of cell pt, e.g. width 512, resolution 16, pt.X 3: x1 = 1536 /
 					// 16 = 96, x2 = 2048 / 16 = 128, width 32.
 					var panelMatrix_x1 = (float) (((UInt32) (panelSize_glSize.Width  * (UInt32) (pt.X     ))) / panelMatrixSquareMax);
@@ -778,7 +777,7 @@ namespace UVTexIxveren.CustomControls
 					var panelMatrix_y1 = (float) (((UInt32) (panelSize_glSize.Height * (UInt32) (pt.Y     ))) / panelMatrixSquareMax);
 					var panelMatrix_y2 = (float) (((UInt32) (panelSize_glSize.Height * (UInt32) (pt.Y + 1 ))) / panelMatrixSquareMax);
 
-					var result = new Drawing.RectangleF(panelMatrix_x1, panelMatrix_y1, panelMatrix_x2 - panelMatrix_x1, panelMatrix_y2 - panelMatrix_y1);
+					var result = new System.Drawing.RectangleF(panelMatrix_x1, panelMatrix_y1, panelMatrix_x2 - panelMatrix_x1, panelMatrix_y2 - panelMatrix_y1);
 
 					return result;
 				}
@@ -845,6 +844,18 @@ namespace UVTexIxveren.CustomControls
 					// Items are stored as text; GridResolution parses this text back to a number.
 					this.cmbResolution.Items.Add(item.ToString());
 				}
+
+				//設定の既定値
+				var config = new Config();
+				this.BakeTextureBaseColor = config.bakeTexBaseColor;
+				this.BakeTextureW = config.bakeTexW;
+				this.BakeTextureH = config.bakeTexH;
+				this.BakeTextureBorder = config.bakeTexBorder;
+				this.chkDisplayTransparent.Checked = config.isDisplayTransparent;
+				this.chkDisplayGrid.Checked = config.isDisplayGrid;
+				this.chkDisplayFill.Checked = config.isDisplayFill;
+				this.chkDisplayBorder.Checked = config.isDisplayBorder;
+				this.chkDisplayPoly.Checked = config.isDisplayPoly;
 
 				//OpenGLイベント
 				this.pnlGL.GLPrePaintOnce += new ComponentModel.CancelEventHandler(this.pnlGL_GLPrePaintOnce);

@@ -13,6 +13,13 @@ namespace UVTexIxveren.CustomControls
 	{
 		MainEditForm m_dlg;
 
+		/// <summary>The host initialises the plug-in: its main window is made, hidden until activated.</summary>
+		public override int Initialize()
+		{
+			m_dlg = new MainEditForm(this);
+			return 1;
+		}
+
 		/// <summary>
 		/// Every host callback is passed on to the main window only while one exists; otherwise a
 		/// neutral default is returned.

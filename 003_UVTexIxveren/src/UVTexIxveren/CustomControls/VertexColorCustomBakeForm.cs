@@ -19,7 +19,7 @@ using MQCLI;
 using MQCLI.Plugins;
 using OpenTK.Graphics;
 using OpenTK.Graphics.OpenGL;
-using UVTexIxveren.CustomControls.Drawing;
+using static UVTexIxveren.CustomControls.Drawing;
 using UVTexIxveren.Scripting;
 
 namespace UVTexIxveren.CustomControls
@@ -91,14 +91,14 @@ namespace UVTexIxveren.CustomControls
 				pnlGL.GLBackColor = background_color;
 				m_assemblies = new AssemblyCollection((IBakeTextureConfig)config, serializedAssemblyCollection);
 				m_config = config;
-				// If the native block is allocated but Library.bdd throws, it is deleted here so
+				// If the native block is allocated but Module1.bdd throws, it is deleted here so
 				// it does not leak before m_pUVBuffer owns it.
-				pAllocated = (UVNormalTransformedBuffer*)Library.@new(sizeof(UVNormalTransformedBuffer));
+				pAllocated = (UVNormalTransformedBuffer*)Module1.@new(sizeof(UVNormalTransformedBuffer));
 				try
 				{
 					if (pAllocated != null)
 					{
-						pUVBuffer = Library.bdd(pAllocated);
+						pUVBuffer = Module1.bdd(pAllocated);
 					}
 					else
 					{
@@ -107,7 +107,7 @@ namespace UVTexIxveren.CustomControls
 				}
 				catch
 				{
-					Library.delete(pAllocated);
+					Module1.delete(pAllocated);
 					throw;
 				}
 
@@ -181,8 +181,8 @@ namespace UVTexIxveren.CustomControls
 			p = m_pUVBuffer;
 			if (p != null)
 			{
-				Library.bdf(p);
-				Library.delete( p);
+				Module1.bdf(p);
+				Module1.delete( p);
 				m_pUVBuffer = null;
 			}
 		}
