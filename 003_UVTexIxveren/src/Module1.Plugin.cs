@@ -54,6 +54,49 @@ internal static unsafe partial class Module1
 
 	#region document
 
+	// 統合する画像の種類 (map_type of GetMaterialAttributeString)
+	internal const uint MapTexture = 0;
+	internal const uint MapAlpha = 1;
+	internal const uint MapBump = 2;
+
+	/// <summary>The material's texture, alpha or bump image (by map_type) as a path next to the document; null or empty when it has none.</summary>
+	internal static string GetMaterialAttributeString(MQCDocument* doc, MQCMaterial* mat, uint map_type)
+	{
+		string name = (map_type == MapAlpha) ? mat->GetAlphaName() : (map_type == MapBump) ? mat->GetBumpName() : mat->GetTextureName();
+		return doc->ResolveFilePath(name);
+	}
+
+	internal static int abs(int x)
+	{
+		return Math.Abs(x);
+	}
+
+	/// <summary>A container holding one material id.</summary>
+	internal static std.TreeContainer* ConstructContainer(uint id)
+	{
+		var e = (std.TreeContainer*)@new(sizeof(std.TreeContainer));
+		e->Ids = (uint*)@new(sizeof(uint));
+		e->Ids[0] = id;
+		e->Count = 1;
+		return e;
+	}
+
+	/// <summary>
+	/// Bit 0 of f decides whether the container's memory is freed after its contents are. e is
+	/// returned in both cases.
+	/// </summary>
+	internal static void* DisposeContainer(std.TreeContainer* e, uint f)
+	{
+		delete(e->Ids);
+		e->Ids = null;
+		e->Count = 0;
+		if ((f & 1U) != 0U)
+		{
+			delete(e);
+		}
+		return e;
+	}
+
 	/// <summary>IDからマテリアルを得る（ドキュメントが無ければnull）</summary>
 	internal static MQCMaterial* FindMaterialById(MQCDocument* doc, uint id)
 	{

@@ -104,6 +104,34 @@ namespace UVTexIxveren
             System.Drawing.Imaging.ImageFormat m_fileFormat;
             System.Drawing.Imaging.PixelFormat m_pixelFormat;
             Bitmap m_img;
+            /// <summary>
+            /// An output image at path for the material with the unique id: the file's current
+            /// image when there is one (drawn over), else none until Resize. Only *.bmp and *.png
+            /// have a file format; other paths are never saved.
+            /// </summary>
+            public unsafe DestImageItem(String path, UInt32 ownerMaterialID)
+            {
+                m_path = path;
+                m_pixelFormat = System.Drawing.Imaging.PixelFormat.Format32bppArgb;
+                String ext = System.IO.Path.GetExtension(path).ToLowerInvariant();
+                m_fileFormat = (ext == ".png") ? System.Drawing.Imaging.ImageFormat.Png
+                    : (ext == ".bmp") ? System.Drawing.Imaging.ImageFormat.Bmp : default(System.Drawing.Imaging.ImageFormat);
+                using (var current = new StreamedReadonlyImageItem(path))
+                {
+                    if (current.img != default(Bitmap))
+                        m_img = new Bitmap(current.img);
+                }
+                m_ownerMat = Module1.ConstructContainer(ownerMaterialID);
+            }
+            /// <summary>
+            /// The size that holds every source at its scale pixel for pixel: each call can only
+            /// grow it.
+            /// </summary>
+            public void Expect(int width, int height)
+            {
+                m_expectWidth = Math.Max(m_expectWidth, width);
+                m_expectHeight = Math.Max(m_expectHeight, height);
+            }
             //
             // プロパティ
             //
@@ -261,7 +289,7 @@ namespace UVTexIxveren
                     ex = e;
                     // Failures are reported to the user here, so callers only need the false
                     // result.
-                    System.Windows.Forms.MessageBox.Show(Module1.FormatException(ex));
+                    System.Windows.Forms.MessageBox.Show(DotNetEx.String.Extention.ToNestedMultilineString(ex));
                     return false;
                 }
                 finally
@@ -299,7 +327,7 @@ namespace UVTexIxveren
         //
         // フィールド
         //
-        MainEditForm.PayloadFormat m_payload;
+        DocumentFormat m_payload;
         unsafe MQCDocument* m_doc;
         SourceDictionary m_sources;
         DestinationDictionary m_destinations;
@@ -381,7 +409,7 @@ namespace UVTexIxveren
             MQCDocument* doc,
             UInt32 map_type,
             [MarshalAs(UnmanagedType.U1)] Boolean isClrTextureOnIxverente, int clrTexColor,
-            MainEditForm.EditData data)
+            EditData data)
         {
             MQCMaterial* setMat, fromMat;
             DestImageItem item;
@@ -390,11 +418,11 @@ namespace UVTexIxveren
 
             // Entries that are null or not in a transferable state are skipped without recording
             // any error.
-            if ((data == default(MainEditForm.EditData)) || !data.isTransExecutableStatus)
+            if ((data == default(EditData)) || !data.IsTransExecutableStatus)
                 return;
 
-            fromMat = Module1.FindMaterialById(doc, data.uid);
-            setMat = Module1.FindMaterialById(doc, data.toMatID);
+            fromMat = Module1.FindMaterialById(doc, data.UniqueID);
+            setMat = Module1.FindMaterialById(doc, data.ToMaterialID);
             // Both the source material and the target material must exist in doc. When either id
             // does not resolve, nothing is registered and no error is recorded.
             if ((fromMat != default(MQCMaterial*) && (setMat != default(MQCMaterial*))))
@@ -405,7 +433,7 @@ namespace UVTexIxveren
                 item = m_destinations.Set(doc, setMat, map_type,
                     m_errEmptyPath,
                     m_sources.Set(doc, fromMat, map_type),
-                    data.sclU, data.sclV,
+                    data.ScaleU, data.ScaleV,
                     isClrTextureOnIxverente, clrTexColor);
             }
         }

@@ -46,6 +46,7 @@ internal static class MqoFile
                 if (!string.IsNullOrEmpty(m.Texture)) w.Append(" tex(\"").Append(m.Texture).Append("\")");
                 if (!string.IsNullOrEmpty(m.Alpha)) w.Append(" aplane(\"").Append(m.Alpha).Append("\")");
                 if (!string.IsNullOrEmpty(m.Bump)) w.Append(" bump(\"").Append(m.Bump).Append("\")");
+                w.Append(" uid(").Append(m.UniqueId).Append(')');
                 w.Append("\r\n");
             }
             w.Append("}\r\n");
@@ -91,6 +92,8 @@ internal static class MqoFile
         if (a.TryGetValue("tex", out var tex)) m.Texture = Quoted(tex, 0, out _);
         if (a.TryGetValue("aplane", out var alpha)) m.Alpha = Quoted(alpha, 0, out _);
         if (a.TryGetValue("bump", out var bump)) m.Bump = Quoted(bump, 0, out _);
+        // The unique id is kept in the file, so it survives a save and a load.
+        if (a.TryGetValue("uid", out var uid)) m.UniqueId = int.Parse(uid.Trim(), Inv);
         return m;
     }
 

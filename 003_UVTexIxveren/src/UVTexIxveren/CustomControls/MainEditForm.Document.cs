@@ -35,14 +35,7 @@ namespace UVTexIxveren.CustomControls
 					if (this.IsComboboxIndexSelecting) {
 						this.IsComboboxIndexSelecting = false;
 						var picked = ItemFromIndex(dlg.cmbSelMat.SelectedIndex);
-						if (null != doc && null != picked) {
-							for (int i = 0; i < doc->GetMaterialCount(); ++i) {
-								if ((UInt32) doc->GetMaterial(i)->GetUniqueID() == picked.UniqueID) {
-									doc->SetCurrentMaterialIndex(i);
-									break;
-								}
-							}
-						}
+						if (null != doc && null != picked) doc->SetCurrentMaterialIndex(MaterialIndexFromID(doc, picked.UniqueID));
 					}
 
 					var selected = ItemsOnSelected(index);

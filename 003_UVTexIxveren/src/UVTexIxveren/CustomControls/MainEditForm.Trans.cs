@@ -72,6 +72,14 @@ namespace UVTexIxveren.CustomControls
 					}
 				}
 
+				//テクスチャ統合
+				if (this.IsIxverenteTexture || this.IsIxverenteAlpha || this.IsIxverenteBump) {
+					using (var ixverentor = new ImageIxverentor(doc, m_payload)) {
+						var errors = ixverentor.errorMessage;
+						if (!string.IsNullOrEmpty(errors)) Forms.MessageBox.Show(dlg, errors, "テクスチャ統合");
+					}
+				}
+
 				doc->NotifyChanged();
 				this.RefreshDialog(dlg, -1);
 			}
