@@ -74,8 +74,6 @@ namespace UVTexIxveren.CustomControls
             Size windowSize = owner.CompileResultWindowSize;
             if (0 < windowSize.Width && 0 < windowSize.Height)
                 Size = windowSize;
-            else
-                MessageBox.Show("size is " + windowSize.ToString());
 
             Form ownerForm = owner as Form;
             if (ownerForm != null)

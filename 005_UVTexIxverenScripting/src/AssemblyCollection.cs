@@ -24,6 +24,7 @@ namespace UVTexIxveren.Scripting
 			{
 				typeof(LoadedAssembly.SerializeInformation),
 				typeof(LoadedAssembly.SerializeInformation[]),
+				typeof(CompiledAssembly.SerializeInformation),
 				typeof(string),
 				typeof(byte[]),
 				typeof(byte[][]),

@@ -161,14 +161,14 @@ namespace UVTexIxveren.Scripting
 		[ReadOnly(false)]
 		public string CodePath { get; set; }
 		/// <summary>
-		/// 読込パス(非表示)
+		/// 読込パス(非表示): the code file, also before the first compile
 		/// </summary>
 		[Browsable(false)]
 		public override string LoadPath
 		{
 			get
 			{
-				return base.LoadPath;
+				return base.LoadPath ?? CodePath;
 			}
 		}
 

@@ -90,6 +90,29 @@ public class Red : UVTexIxveren.Scripting.ScriptMain
     }
 
     [Fact]
+    public void AListWithACompiledSourceScriptAndADllLoadsBackWithBoth()
+    {
+        var path = WriteScript("Plain.cs", "public class Plain : UVTexIxveren.Scripting.ScriptMain { }");
+        string saved;
+        using (var scripts = new AssemblyCollection(new BakeConfig()))
+        {
+            scripts.AddAssembly(OutputFile("EdgeBake.dll"));
+            var compiled = (CompiledAssembly)scripts.AddAssembly(path);
+            compiled.ReferencedAssemblies = ScriptReferences;
+            compiled.AutoCompileOnOpenDialog = true;
+            Assert.True(compiled.Rebuild());
+            saved = scripts.ToSerializedString();
+        }
+        using (var loaded = new AssemblyCollection(new BakeConfig(), saved))
+        {
+            var names = loaded.DisplayNames;
+            Assert.Equal(2, names.Length);
+            Assert.Contains(names, n => n.StartsWith("鋭角ベイク"));
+            Assert.Contains(names, n => n.StartsWith("Plain") && n.Contains("Plain.cs"));
+        }
+    }
+
+    [Fact]
     public void CompileErrorGivesCompileExceptionWithTheErrors()
     {
         var path = WriteScript("Broken.cs", "public class Broken : UVTexIxveren.Scripting.ScriptMain { int }");
