@@ -27,14 +27,26 @@ public unsafe class BakeTests
         return doc;
     }
 
-    /// <summary>Presses 保存 and answers the save dialog with path (null: cancel); returns what was shown.</summary>
-    static string PressBake(PluginHost host, string path) => Ui.Answer(() => host.Control<Button>("btnBakeVColor").PerformClick(), form =>
+    /// <summary>
+    /// Presses 保存 and answers the save dialog with path (null: cancel); returns what was shown.
+    /// The dialog starts in an empty folder: Mono's file dialog can hang closing while it still
+    /// makes thumbnails of the images in its folder.
+    /// </summary>
+    static string PressBake(PluginHost host, string path)
+    {
+        var start = Directory.CreateDirectory(Path.Combine(host.Folder, Guid.NewGuid().ToString("N"))).FullName;
+        host.Window.GetType().GetField("BakeTextureLastFilePath", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+            .SetValue(host.Window, Path.Combine(start, "start.png"));
+        return Ui.Answer(() => host.Control<Button>("btnBakeVColor").PerformClick(), form => Answer(form, path));
+    }
+
+    static void Answer(Form form, string path)
     {
         var name = Ui.All(form).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
         if (path == null || name == null) { form.DialogResult = DialogResult.Cancel; return; }
         name.Text = path;
         ((Button)form.AcceptButton).PerformClick();
-    });
+    }
 
     [Fact]
     public void BakeWritesTheFacesInTheirVertexColoursOnTheBaseColour()
@@ -79,15 +91,14 @@ public unsafe class BakeTests
     {
         using (var host = new PluginHost())
         {
-            var last = (string)Ui.Get(host.Window, "BakeTextureLastFilePath");
             host.Control<TextBox>("txtBakeVColorW").Text = "abc";
             Assert.Contains("サイズが正しくありません", PressBake(host, Path.Combine(host.Folder, "x.png")));
 
             host.Type("txtBakeVColorW", "16");
             PressBake(host, null);
 
-            Assert.Empty(Directory.GetFiles(host.Folder, "x.*"));
-            Assert.Equal(last, (string)Ui.Get(host.Window, "BakeTextureLastFilePath"));
+            Assert.Empty(Directory.GetFiles(host.Folder, "x.*", SearchOption.AllDirectories));
+            Assert.EndsWith("start.png", (string)Ui.Get(host.Window, "BakeTextureLastFilePath"));
         }
     }
 }
