@@ -26,16 +26,18 @@ internal static unsafe partial class Module1
 			Marshal.FreeHGlobal((IntPtr)p);
 	}
 
-	/// <summary>Makes room for at least count items, keeping the ones there.</summary>
-	static void Reserve<T>(ref T* items, ref int capacity, int count) where T : unmanaged
+	/// <summary>Reallocates items for count items, keeping the ones there.</summary>
+	static void Resize<T>(ref T* items, int count) where T : unmanaged
 	{
-		if (count <= capacity)
-			return;
-		int newCapacity = Math.Max(count, capacity * 2);
 		items = (T*)(items == null
-			? Marshal.AllocHGlobal(newCapacity * sizeof(T))
-			: Marshal.ReAllocHGlobal((IntPtr)items, (IntPtr)(newCapacity * sizeof(T))));
-		capacity = newCapacity;
+			? Marshal.AllocHGlobal(count * sizeof(T))
+			: Marshal.ReAllocHGlobal((IntPtr)items, (IntPtr)(count * sizeof(T))));
+	}
+
+	/// <summary>The capacity that holds needed items: the same, or at least doubled.</summary>
+	static int Grown(int capacity, int needed)
+	{
+		return needed <= capacity ? capacity : Math.Max(needed, capacity * 2);
 	}
 
 	#endregion
@@ -180,10 +182,19 @@ internal static unsafe partial class Module1
 			int n = obj->GetFacePointCount(f);
 			if (item < 0 || n < 3)
 				continue;
-			Reserve(ref p->Points, ref p->PointCapacity, p->PointCount + n);
-			int faceCapacity = p->FaceCapacity;
-			Reserve(ref p->FacePointCounts, ref faceCapacity, p->FaceCount + 1);
-			Reserve(ref p->FaceItemIndices, ref p->FaceCapacity, p->FaceCount + 1);
+			int capacity = Grown(p->PointCapacity, p->PointCount + n);
+			if (capacity != p->PointCapacity)
+			{
+				Resize(ref p->Points, capacity);
+				p->PointCapacity = capacity;
+			}
+			capacity = Grown(p->FaceCapacity, p->FaceCount + 1);
+			if (capacity != p->FaceCapacity)
+			{
+				Resize(ref p->FacePointCounts, capacity);
+				Resize(ref p->FaceItemIndices, capacity);
+				p->FaceCapacity = capacity;
+			}
 			p->FacePointCounts[p->FaceCount] = n;
 			p->FaceItemIndices[p->FaceCount] = item;
 			p->FaceCount++;
@@ -266,12 +277,19 @@ internal static unsafe partial class Module1
 			int n = obj->GetFacePointCount(f);
 			if (FaceItemIndex(doc, obj, f, items) < 0 || n < 3)
 				continue;
-			Reserve(ref p->Points, ref p->PointCapacity, p->PointCount + n);
-			int faceCapacity = p->FaceCapacity;
-			Reserve(ref p->FacePointCounts, ref faceCapacity, p->FaceCount + 1);
-			int normalCapacity = p->FaceCapacity * 3;
-			Reserve(ref p->FaceNormals, ref normalCapacity, (p->FaceCount + 1) * 3);
-			p->FaceCapacity = faceCapacity;
+			int capacity = Grown(p->PointCapacity, p->PointCount + n);
+			if (capacity != p->PointCapacity)
+			{
+				Resize(ref p->Points, capacity);
+				p->PointCapacity = capacity;
+			}
+			capacity = Grown(p->FaceCapacity, p->FaceCount + 1);
+			if (capacity != p->FaceCapacity)
+			{
+				Resize(ref p->FacePointCounts, capacity);
+				Resize(ref p->FaceNormals, capacity * 3);
+				p->FaceCapacity = capacity;
+			}
 			p->FacePointCounts[p->FaceCount] = n;
 			p->FaceNormals[p->FaceCount * 3] = faceNormals[f].X;
 			p->FaceNormals[p->FaceCount * 3 + 1] = faceNormals[f].Y;
