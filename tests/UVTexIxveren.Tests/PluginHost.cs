@@ -101,6 +101,7 @@ unsafe class PluginHost : IDisposable
         }
         Plugin.Exit();
         Application.DoEvents();
+        try { Directory.Delete(Folder, true); } catch (IOException) { }
     }
 }
 
