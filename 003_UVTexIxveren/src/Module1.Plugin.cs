@@ -34,10 +34,14 @@ internal static unsafe partial class Module1
 			: Marshal.ReAllocHGlobal((IntPtr)items, (IntPtr)(count * sizeof(T))));
 	}
 
-	/// <summary>The capacity that holds needed items: the same, or at least doubled.</summary>
-	static int Grown(int capacity, int needed)
+	/// <summary>Grows items, at least doubling, to hold needed; returns the capacity, unchanged when they fit.</summary>
+	static int Reserve<T>(ref T* items, int capacity, int needed) where T : unmanaged
 	{
-		return needed <= capacity ? capacity : Math.Max(needed, capacity * 2);
+		if (needed <= capacity)
+			return capacity;
+		capacity = Math.Max(needed, capacity * 2);
+		Resize(ref items, capacity);
+		return capacity;
 	}
 
 	#endregion
@@ -182,18 +186,12 @@ internal static unsafe partial class Module1
 			int n = obj->GetFacePointCount(f);
 			if (item < 0 || n < 3)
 				continue;
-			int capacity = Grown(p->PointCapacity, p->PointCount + n);
-			if (capacity != p->PointCapacity)
+			p->PointCapacity = Reserve(ref p->Points, p->PointCapacity, p->PointCount + n);
+			int faceCapacity = Reserve(ref p->FacePointCounts, p->FaceCapacity, p->FaceCount + 1);
+			if (faceCapacity != p->FaceCapacity)
 			{
-				Resize(ref p->Points, capacity);
-				p->PointCapacity = capacity;
-			}
-			capacity = Grown(p->FaceCapacity, p->FaceCount + 1);
-			if (capacity != p->FaceCapacity)
-			{
-				Resize(ref p->FacePointCounts, capacity);
-				Resize(ref p->FaceItemIndices, capacity);
-				p->FaceCapacity = capacity;
+				Resize(ref p->FaceItemIndices, faceCapacity);
+				p->FaceCapacity = faceCapacity;
 			}
 			p->FacePointCounts[p->FaceCount] = n;
 			p->FaceItemIndices[p->FaceCount] = item;
@@ -277,18 +275,12 @@ internal static unsafe partial class Module1
 			int n = obj->GetFacePointCount(f);
 			if (FaceItemIndex(doc, obj, f, items) < 0 || n < 3)
 				continue;
-			int capacity = Grown(p->PointCapacity, p->PointCount + n);
-			if (capacity != p->PointCapacity)
+			p->PointCapacity = Reserve(ref p->Points, p->PointCapacity, p->PointCount + n);
+			int faceCapacity = Reserve(ref p->FacePointCounts, p->FaceCapacity, p->FaceCount + 1);
+			if (faceCapacity != p->FaceCapacity)
 			{
-				Resize(ref p->Points, capacity);
-				p->PointCapacity = capacity;
-			}
-			capacity = Grown(p->FaceCapacity, p->FaceCount + 1);
-			if (capacity != p->FaceCapacity)
-			{
-				Resize(ref p->FacePointCounts, capacity);
-				Resize(ref p->FaceNormals, capacity * 3);
-				p->FaceCapacity = capacity;
+				Resize(ref p->FaceNormals, faceCapacity * 3);
+				p->FaceCapacity = faceCapacity;
 			}
 			p->FacePointCounts[p->FaceCount] = n;
 			p->FaceNormals[p->FaceCount * 3] = faceNormals[f].X;
