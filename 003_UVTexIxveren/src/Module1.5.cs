@@ -296,6 +296,7 @@ unsafe internal partial class Module1
 			// The entry clip is restored before the outside region is disposed, so g never keeps a
 			// clip that refers to a disposed region.
 			g.Clip = originalClip;
+			originalClip.Dispose();
 			disposable = outside;
 			if (disposable != null)
 			{
@@ -450,6 +451,7 @@ unsafe internal partial class Module1
 		finally
 		{
 			g.Clip = originalClip;
+			originalClip.Dispose();
 			disposable = outside;
 			if (disposable != null)
 			{

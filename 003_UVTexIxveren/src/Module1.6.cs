@@ -102,12 +102,32 @@ internal partial class Module1
 
 	/// <summary>
 	/// Assigns one _bstr_t to another by sharing the data block instead of duplicating the string.
+	/// The target's old block loses one reference first; assigning a _bstr_t to itself changes
+	/// nothing.
 	/// </summary>
 	internal static unsafe _bstr_t* AssignBstrString(_bstr_t* target, _bstr_t* source)
 	{
-		*(_bstr_t.Data_t**)target = *(_bstr_t.Data_t**)source;
-		ReleaseBstrString(target);
+		if (target != source)
+		{
+			ReleaseBstrData(*(_bstr_t.Data_t**)target);
+			*(_bstr_t.Data_t**)target = *(_bstr_t.Data_t**)source;
+			ReleaseBstrString(target);
+		}
 		return target;
+	}
+
+	/// <summary>
+	/// Drops one reference to a data block. The last reference frees both of its strings and the
+	/// block itself.
+	/// </summary>
+	internal static unsafe void ReleaseBstrData(_bstr_t.Data_t* data)
+	{
+		if (data != null && InterlockedDecrement((int*)((byte*)data + 8)) == 0)
+		{
+			SysFreeString(*(char**)data);
+			delete(*(void**)((byte*)data + 4));
+			delete(data);
+		}
 	}
 
 	/// <summary>

@@ -442,6 +442,18 @@ internal unsafe static class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal extern static unsafe int InterlockedIncrement(int* p0);
 
+	/// <summary>
+	/// Returns the decremented value, so the caller that reaches zero is the one that frees.
+	/// </summary>
+	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal extern static unsafe int InterlockedDecrement(int* p0);
+
+	[DllImport("OLEAUT32.dll")]
+	[SuppressUnmanagedCodeSecurity]
+	internal extern static unsafe void SysFreeString(char* p0);
+
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal extern static unsafe MQ0x.SettingProxy* CreateSettingProxy(MQ0x.SettingProxy* p0, MQ0x.SettingProxy.Handle p1);

@@ -50,6 +50,8 @@ namespace UVTexIxveren.CustomControls {
 
         protected override void Dispose(bool disposing) {
             if (disposing) { if (components != null) { components.Dispose(); } }
+            // The stored frame is the panel's own bitmap.
+            if (disposing && m_lastDrawFrame != null) m_lastDrawFrame.Dispose();
             // GLControl sits in Controls, so the base Dispose releases it with the other child
             // controls.
             base.Dispose(disposing);
@@ -390,7 +392,6 @@ namespace UVTexIxveren.CustomControls {
                         if (!GLBackgroundSelfRender) GLControl.OnPaintBackground(e);
                         m_glPaint(GLControl, e);
                         if (eOrg != null) {
-                            e = eOrg;
                             System.Drawing.Drawing2D.CompositingMode commode = eOrg.Graphics.CompositingMode;
                             System.Drawing.Drawing2D.InterpolationMode interpolation = eOrg.Graphics.InterpolationMode;
                             try {
@@ -411,6 +412,8 @@ namespace UVTexIxveren.CustomControls {
                                 if (eOrg.Graphics.InterpolationMode != interpolation) {
                                     eOrg.Graphics.InterpolationMode = interpolation;
                                 }
+                                // The buffer's own Graphics is released with its paint arguments.
+                                e.Graphics.Dispose();
                                 e.Dispose();
                                 e = eOrg;
                             }
@@ -638,16 +641,17 @@ namespace UVTexIxveren.CustomControls {
             SuspendLayout();
             try {
                 if (GLAspectEnabled) {
-                    // With letterbox on, the shorter client side is used, so the fitted rectangle
-                    // stays inside the panel; otherwise the longer side is used and the rectangle
-                    // overflows, with a negative offset when centred. Multiplying before dividing
-                    // keeps integer precision: a 200x100 client with aspect 16:9 and letterbox
-                    // gives 100x56, from 100*9/16.
-                    int glSizeNarrowSide = Math.Max(ClientSize.Width, ClientSize.Height);
-                    if (GLLetterBoxEnabled) glSizeNarrowSide = Math.Min(ClientSize.Width, ClientSize.Height);
-                    // The longer side of the aspect always gets the chosen client length; a square
-                    // aspect falls to the else branch and gives a square.
-                    if (m_glAspect.Width > m_glAspect.Height) {
+                    // With letterbox on, the client side that binds the aspect is used, so the fitted
+                    // rectangle stays inside the panel and touches two of its edges; otherwise the
+                    // other side is used and the rectangle covers the panel and overflows, with a
+                    // negative offset when centred. Multiplying before dividing keeps integer
+                    // precision: a 200x100 client with aspect 16:9 and letterbox gives 177x100,
+                    // from 100*16/9.
+                    bool glWidthBound = ClientSize.Width * m_glAspect.Height <= ClientSize.Height * m_glAspect.Width;
+                    if (!GLLetterBoxEnabled) glWidthBound = !glWidthBound;
+                    int glSizeNarrowSide = glWidthBound ? ClientSize.Width : ClientSize.Height;
+                    // The chosen client length goes to the side it was taken from.
+                    if (glWidthBound) {
                         glSize.Width = glSizeNarrowSide;
                         glSize.Height = glSizeNarrowSide * m_glAspect.Height / m_glAspect.Width;
                     } else {

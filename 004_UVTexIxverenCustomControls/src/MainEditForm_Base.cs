@@ -496,7 +496,7 @@ namespace UVTexIxveren.CustomControls
                     {
                         if (c.Name == controlName)
                         {
-                            c.Tag = c.Visible = value;
+                            c.Tag = this.m_owner.m_displayGroup[(Label)c].Visible = value;
                             break;
                         }
                     }

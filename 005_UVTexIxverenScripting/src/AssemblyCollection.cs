@@ -383,7 +383,10 @@ namespace UVTexIxveren.Scripting
 		/// <returns>成功：true、失敗：false</returns>
 		public bool RemoveAssembly(LoadedAssembly assembly)
 		{
-			return m_assemblies.Remove(assembly);
+			lock (m_assemblies)
+			{
+				return m_assemblies.Remove(assembly);
+			}
 		}
 
 		/// <summary>
@@ -414,17 +417,20 @@ namespace UVTexIxveren.Scripting
 			{
 				return null;
 			}
-			List<LoadedAssembly.SerializeInformation> ret = new List<LoadedAssembly.SerializeInformation>(m_assemblies.Count);
-			foreach (LoadedAssembly assm in m_assemblies)
+			lock (m_assemblies)
 			{
-				LoadedAssembly.SerializeInformation info = assm.SerializeInfo;
-				if (info == null)
+				List<LoadedAssembly.SerializeInformation> ret = new List<LoadedAssembly.SerializeInformation>(m_assemblies.Count);
+				foreach (LoadedAssembly assm in m_assemblies)
 				{
-					continue;
+					LoadedAssembly.SerializeInformation info = assm.SerializeInfo;
+					if (info == null)
+					{
+						continue;
+					}
+					ret.Add(info);
 				}
-				ret.Add(info);
+				return ret.ToArray();
 			}
-			return ret.ToArray();
 		}
 
 		#endregion Method

@@ -13,7 +13,8 @@ namespace UVTexIxveren.Scripting {
 
         // 指定アセンブリのインスタンス初期化
         public AssemblySelectedSerializeBinder(Assembly assembly) {
-            // A null assembly is accepted here; BindToType then returns null for every type.
+            // A null assembly is accepted here; BindToType then resolves every type by its
+            // serialized names.
             m_assembly = assembly;
         }
 
@@ -21,14 +22,17 @@ namespace UVTexIxveren.Scripting {
 
         // 型変換する
         public override Type BindToType(string assemblyName, string typeName) {
-            // アセンブリがなく
-            if (m_assembly == null) {
-                // Returning null from a SerializationBinder lets the formatter fall back to its
-                // own type lookup by the serialized names.
-                return null;
+            // アセンブリがあればその型を返す
+            Type type = (m_assembly != null) ? m_assembly.GetType(typeName) : null;
+            if (type != null) {
+                return type;
             }
-            // あればT型を返す
-            return m_assembly.GetType(typeName);
+            // 無ければシリアライズされた名前から解決し、スクリプト型と値型(列挙型、構造体)、文字列だけを許可する
+            type = Type.GetType(typeName + ", " + assemblyName);
+            if ((type != null) && (type.IsSubclassOf(typeof(ScriptMain)) || type.IsValueType || (type == typeof(string)))) {
+                return type;
+            }
+            throw new SerializationException(typeName);
         }
     }
 

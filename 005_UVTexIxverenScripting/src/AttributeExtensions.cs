@@ -204,13 +204,6 @@ namespace UVTexIxveren.Scripting
 
             var properties = t.GetProperties(flags);
 
-            var sb = new StringBuilder();
-            foreach (var p in defaultValueType.GetProperties(flags))
-            {
-                sb.AppendLine(p.Name);
-            }
-            System.Windows.Forms.MessageBox.Show(sb.ToString());
-
             if (properties == null || properties.Length <= 0)
                 return;
 

@@ -127,7 +127,10 @@ namespace UVTexIxveren.Scripting
 		/// <returns>trueで実行可能、falseで実行不可</returns>
 		public static bool IsSupportedFilePath(string filePath)
 		{
-			return (null != GetCompiler(filePath));
+			using (CodeDomProvider compiler = GetCompiler(filePath))
+			{
+				return (null != compiler);
+			}
 		}
 		#endregion
 
@@ -335,6 +338,7 @@ namespace UVTexIxveren.Scripting
 			finally
 			{
 				Directory.SetCurrentDirectory(currentPath);
+				compiler.Dispose();
 			}
 		}
 		

@@ -12,20 +12,20 @@ namespace UVTexIxveren.Scripting
     public class InnerObjectConverter : TypeConverter
     {
         /// <summary>
-        /// innerType is set to the instance's runtime type, or to null when there is no context or
-        /// instance; the returned converter is null in that case.
+        /// innerType is set to the runtime type of the edited property's value, or to null when there
+        /// is no context, instance, property or value; the returned converter is null in that case.
         /// </summary>
         public static TypeConverter GetInnerTypeConverter(ref Type innerType, ITypeDescriptorContext context)
         {
-            if (context == null || context.Instance == null)
+            if (context == null || context.Instance == null || context.PropertyDescriptor == null)
                 innerType = null;
             else
-                innerType = context.Instance.GetType();
+                innerType = context.PropertyDescriptor.GetValue(context.Instance)?.GetType();
 
             if (innerType != null)
             {
-                // This is the converter of the instance that owns the property, not of the
-                // property value.
+                // This is the converter of the property value, not of the instance that owns the
+                // property.
                 return TypeDescriptor.GetConverter(innerType);
             }
 

@@ -69,7 +69,8 @@ namespace UVTexIxveren.Scripting
 										serializedInstances.Add(instance.GetType().FullName, instance);
 									}
 								}
-								catch (Exception) { }
+								// 復元できない項目(許可されない型を含む)は読み飛ばす
+								catch (System.Exception) { }
 							}
 						}
 					}
@@ -142,13 +143,10 @@ namespace UVTexIxveren.Scripting
 							ms.Write(serialized, 0, serialized.Length);
 							ms.Position = 0;
 							var serializer = new BinaryFormatter();
-							if (assembly != null)
-							{
-								serializer.Binder = new AssemblySelectedSerializeBinder(assembly);
-							}
+							serializer.Binder = new AssemblySelectedSerializeBinder(assembly);
 							return (serializer.Deserialize(ms) as ScriptMain);
 						}
-						catch (Exception) { }
+						catch (System.Exception) { }
 					}
 				}
 				return null;
@@ -333,6 +331,7 @@ namespace UVTexIxveren.Scripting
 						{
 							// Disposeで解放
 							item.Dispose(true);
+							GC.SuppressFinalize(item);
 						}
 					}
 				}

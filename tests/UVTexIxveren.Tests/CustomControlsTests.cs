@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using OpenTK.Graphics.OpenGL;
 using UVTexIxveren.CustomControls;
@@ -54,6 +55,57 @@ public class CustomControlsTests
             Assert.True(paintCount > 1);
             Assert.Equal(GLPanel.PrePaintStatus.Complete, panel.GLPrePaintStatus);
             Assert.Equal(Color.FromArgb(255, 200, 40, 10), pixel);
+        }
+    }
+
+    class PaintedPanel : GLPanel
+    {
+        public void PaintWith(PaintEventArgs e) => OnGLPaint(e);
+    }
+
+    [Fact]
+    public void BufferedPaintReleasesItsOwnGraphicsAndLeavesTheCallers()
+    {
+        using (var form = new Form { ClientSize = new Size(80, 80) })
+        using (var bitmap = new Bitmap(80, 80))
+        using (var screen = Graphics.FromImage(bitmap))
+        {
+            var panel = new PaintedPanel { Dock = DockStyle.Fill, GLDock = DockStyle.Fill, GLLastFrameBuffer = true };
+            form.Controls.Add(panel);
+            Graphics buffered = null;
+            panel.GLPaint += (s, e) => buffered = e.Graphics;
+            ShowUntil(form, () => panel.CanFocus);
+
+            panel.PaintWith(new PaintEventArgs(screen, new Rectangle(0, 0, 80, 80)));
+
+            Assert.NotSame(screen, buffered);
+            Assert.Throws<ArgumentException>(() => buffered.DpiX);
+            screen.Clear(Color.Red);
+        }
+    }
+
+    [Fact]
+    public void AspectFitsInsideWithLetterboxAndCoversWithout()
+    {
+        using (var panel = new GLPanel { Size = new Size(200, 100), GLDock = DockStyle.Fill, GLAspect = new Size(16, 9) })
+        {
+            Assert.Equal(new Size(178, 100), panel.GLSize);
+            panel.GLLetterBoxEnabled = false;
+            Assert.Equal(new Size(200, 112), panel.GLSize);
+        }
+    }
+
+    [Fact]
+    public void AFoldedGroupWrittenBackHidesItsPanelAndKeepsItsHeader()
+    {
+        using (var host = new PluginHost())
+        {
+            var visibles = typeof(MainEditForm_Base).GetProperty("MenuGroupVisibles", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(host.Window);
+            var group = visibles.GetType().GetProperty("Item");
+            group.SetValue(visibles, false, new object[] { "lblMaterialEdit" });
+            Assert.False(host.Control<TableLayoutPanel>("tblMaterialEdit").Visible);
+            Assert.True(host.Control<Label>("lblMaterialEdit").Visible);
+            Assert.False((bool)group.GetValue(visibles, new object[] { "lblMaterialEdit" }));
         }
     }
 

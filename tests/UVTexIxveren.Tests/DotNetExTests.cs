@@ -16,6 +16,14 @@ public class DotNetExTests
     }
 
     [Fact]
+    public void AssignedParentKeepsEveryElementOfTheValue()
+    {
+        var file = new Path("/work/a/b.txt");
+        file.Parent = new Path("x/y");
+        Assert.Equal("/x/y/b.txt", file.ToString());
+    }
+
+    [Fact]
     public void PathOfDifferentRootsShareNothing()
     {
         Assert.True(new Path("/a/b").Intersect("c/d").IsEmpty);

@@ -1,4 +1,7 @@
+using System;
+using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using UVTexIxveren.CustomControls;
 using Xunit;
@@ -56,6 +59,37 @@ public unsafe class PluginTests
             Assert.Contains("データをクリアしますか？", asked);
             Assert.Equal(0f, host.Item("red").ScaleU);
             Assert.Equal(new[] { "red", "green", "blue" }, Items(host.Control<ComboBox>("cmbSelMat")));
+        }
+    }
+
+    [Fact]
+    public void ExceptionsFromTwoThreadsAreBothLogged()
+    {
+        var plugin = new Plugin();
+        var cwd = Directory.GetCurrentDirectory();
+        var dir = PluginHost.CopySample();
+        Directory.SetCurrentDirectory(dir);
+        try
+        {
+            // Under the test runner there is no entry assembly, as under a native host.
+            var first = Ui.Answer(() =>
+            {
+                var worker = new Thread(() => plugin.OnException(new InvalidOperationException("first")));
+                worker.Start();
+                Ui.Pump(() => !worker.IsAlive);
+            });
+            var second = Ui.Answer(() => plugin.OnException(new InvalidOperationException("second")));
+
+            Assert.Contains("Check error log.", first);
+            Assert.Contains("Check error log.", second);
+            var log = File.ReadAllText("exception.txt");
+            Assert.Contains("Message:first", log);
+            Assert.Contains("Message:second", log);
+        }
+        finally
+        {
+            Directory.SetCurrentDirectory(cwd);
+            Directory.Delete(dir, true);
         }
     }
 

@@ -1,7 +1,12 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Threading.Tasks;
 using UVTexIxveren.Scripting;
 using Xunit;
 using Face = UVTexIxveren.Scripting.ScriptMain.Face;
@@ -62,6 +67,70 @@ public class ScriptingTests
                 Assert.Equal(EdgeBake.SmoothMode.None, restored.Smooth);
             }
         }
+    }
+
+    [Serializable]
+    public class NotAScript : ISerializable
+    {
+        public static int Made;
+        public NotAScript() { }
+        protected NotAScript(SerializationInfo info, StreamingContext context) { Made++; }
+        public void GetObjectData(SerializationInfo info, StreamingContext context) { }
+    }
+
+    [Fact]
+    public void StoredScriptDataMakesScriptsAndNothingElse()
+    {
+        var restored = ScriptMain.Utility.FromSerializedString(ScriptMain.Utility.ToSerializedString(new EdgeBake { BlackoutAngle = 90f }), null);
+        Assert.Equal(90f, Assert.IsType<EdgeBake>(restored).BlackoutAngle);
+
+        byte[] other;
+        using (var stream = new MemoryStream())
+        {
+            new BinaryFormatter().Serialize(stream, new NotAScript());
+            other = stream.ToArray();
+        }
+        Assert.Null(ScriptMain.Utility.FromSerializedByteArray(other, null));
+        Assert.Null(ScriptMain.Utility.FromSerializedByteArray(other, typeof(EdgeBake).Assembly));
+        Assert.Equal(0, NotAScript.Made);
+    }
+
+    public class Defaults { [DefaultValue(3)] public int Size { get; set; } }
+    public class Sized { public int Size { get; set; } }
+
+    [Fact]
+    public void DefaultsComeFromAnotherTypeWithoutStoppingTheCaller()
+    {
+        var target = new Sized();
+        Assert.True(Task.Run(() => target.ApplyDefeultValueAttributeToProperties(typeof(Defaults), false)).Wait(5000));
+        Assert.Equal(3, target.Size);
+    }
+
+    public class Owner
+    {
+        [TypeConverter(typeof(ExpandableInnerObjectConverter))]
+        public Point Where { get; set; }
+    }
+
+    class GridContext : ITypeDescriptorContext
+    {
+        public GridContext(object instance, PropertyDescriptor property) { Instance = instance; PropertyDescriptor = property; }
+        public object Instance { get; }
+        public PropertyDescriptor PropertyDescriptor { get; }
+        public IContainer Container => null;
+        public object GetService(Type serviceType) => null;
+        public bool OnComponentChanging() => true;
+        public void OnComponentChanged() { }
+    }
+
+    [Fact]
+    public void InnerConverterConvertsWithTheConverterOfTheValue()
+    {
+        var owner = new Owner { Where = new Point(1, 2) };
+        var property = TypeDescriptor.GetProperties(owner)["Where"];
+        var context = new GridContext(owner, property);
+        Assert.True(property.Converter.CanConvertFrom(context, typeof(string)));
+        Assert.Equal(new Point(3, 4), property.Converter.ConvertFrom(context, CultureInfo.InvariantCulture, "3, 4"));
     }
 
     [Fact]

@@ -186,10 +186,10 @@ namespace DotNetEx.IO
 		{
 			string str = ToString();
 
-			// Upper-casing keeps the hash equal for paths that Compare treats as equal when case
-			// is ignored.
+			// The ordinal ignore-case hash keeps the hash equal for paths that Compare treats as
+			// equal when case is ignored.
 			if((Policy ?? PathPolicy.Current).IsIgnoreCase ?? PathPolicy.Default.IsIgnoreCase.Value)
-				return str.ToUpper().GetHashCode();
+				return StringComparer.OrdinalIgnoreCase.GetHashCode(str);
 
 			return str.GetHashCode();
 		}
@@ -555,7 +555,9 @@ namespace DotNetEx.IO
 					if(currentPolicy.DirectorySeparators != null && 0 < currentPolicy.DirectorySeparators.Count)
 						sep = new string(currentPolicy.DirectorySeparators[0], 1);
 				}
-				m_relation = valParent + sep + name;
+				// The value's whole relation becomes the parent; only separators that end it are
+				// dropped.
+				m_relation = (string.IsNullOrEmpty(valName) ? valParent : valRealtion) + sep + name;
 			}
 		}
 
@@ -1144,8 +1146,8 @@ namespace DotNetEx.IO
 		public string ToAbsoluteSystemDirectoryPath()
 		{
 			Path res = new Path(this);
-			// Normalization also drops a leading separator from the relation and collapses runs to
-			// the policy's first separator.
+			// Normalization also drops a leading separator from the relation and turns each
+			// separator or run into the policy's first separator.
 			res.RelativeNormalize(TargetOption.Relation);
 
 			IPathPolicy currentPolicy = res.Policy ?? PathPolicy.Current;
@@ -1154,10 +1156,9 @@ namespace DotNetEx.IO
 			{
 				for (int i = 0; i < currentPolicy.DirectorySeparators.Count; i++)
 				{
-					// The loop stops at the policy separator equal to the platform separator.
-					// Separators listed after it are not replaced.
+					// The platform separator itself needs no replacing; every other one is replaced.
 					if (currentPolicy.DirectorySeparators[i] == System.IO.Path.DirectorySeparatorChar)
-						break;
+						continue;
 
 					res.m_relation = res.m_relation.Replace(currentPolicy.DirectorySeparators[i], System.IO.Path.DirectorySeparatorChar);
 				}
@@ -1179,7 +1180,7 @@ namespace DotNetEx.IO
 				for (int i = 0; i < currentPolicy.DirectorySeparators.Count; i++)
 				{
 					if (currentPolicy.DirectorySeparators[i] == System.IO.Path.DirectorySeparatorChar)
-						break;
+						continue;
 
 					res.m_relation = res.m_relation.Replace(currentPolicy.DirectorySeparators[i], System.IO.Path.DirectorySeparatorChar);
 				}
@@ -1200,9 +1201,9 @@ namespace DotNetEx.IO
 				for (int i = 0; i < currentPolicy.DirectorySeparators.Count; i++)
 				{
 					if (currentPolicy.DirectorySeparators[i] == System.IO.Path.AltDirectorySeparatorChar)
-						break;
+						continue;
 
-					res.m_relation = this.m_relation.Replace(currentPolicy.DirectorySeparators[i], System.IO.Path.AltDirectorySeparatorChar);
+					res.m_relation = res.m_relation.Replace(currentPolicy.DirectorySeparators[i], System.IO.Path.AltDirectorySeparatorChar);
 				}
 			}
 
@@ -1222,9 +1223,9 @@ namespace DotNetEx.IO
 				for (int i = 0; i < policy.DirectorySeparators.Count; i++)
 				{
 					if (policy.DirectorySeparators[i] == System.IO.Path.AltDirectorySeparatorChar)
-						break;
+						continue;
 
-					res.m_relation = this.m_relation.Replace(policy.DirectorySeparators[i], System.IO.Path.AltDirectorySeparatorChar);
+					res.m_relation = res.m_relation.Replace(policy.DirectorySeparators[i], System.IO.Path.AltDirectorySeparatorChar);
 				}
 			}
 
@@ -1242,9 +1243,9 @@ namespace DotNetEx.IO
 				for (int i = 0; i < currentPolicy.DirectorySeparators.Count; i++)
 				{
 					if (currentPolicy.DirectorySeparators[i] == System.IO.Path.DirectorySeparatorChar)
-						break;
+						continue;
 
-					res.m_relation = this.m_relation.Replace(currentPolicy.DirectorySeparators[i], System.IO.Path.DirectorySeparatorChar);
+					res.m_relation = res.m_relation.Replace(currentPolicy.DirectorySeparators[i], System.IO.Path.DirectorySeparatorChar);
 				}
 			}
 
@@ -1262,9 +1263,9 @@ namespace DotNetEx.IO
 				for (int i = 0; i < currentPolicy.DirectorySeparators.Count; i++)
 				{
 					if (currentPolicy.DirectorySeparators[i] == System.IO.Path.DirectorySeparatorChar)
-						break;
+						continue;
 
-					res.m_relation = this.m_relation.Replace(currentPolicy.DirectorySeparators[i], System.IO.Path.DirectorySeparatorChar);
+					res.m_relation = res.m_relation.Replace(currentPolicy.DirectorySeparators[i], System.IO.Path.DirectorySeparatorChar);
 				}
 			}
 
@@ -1529,15 +1530,13 @@ namespace DotNetEx.IO
 				}
 				else
 				{
-					// A single separator is kept as written. Only a run is replaced, by the chosen
-					// separator when one was requested, otherwise by its own first character.
-					if (1 < m_sep.Length)
-					{
-						if (sep != null)
-							m_sep = sep;
-						else
-							m_sep = m_sep.Substring(0, 1);
-					}
+					// Every separator is replaced by the chosen separator when one was requested.
+					// Otherwise a single separator is kept as written and a run by its own first
+					// character.
+					if (sep != null)
+						m_sep = sep;
+					else if (1 < m_sep.Length)
+						m_sep = m_sep.Substring(0, 1);
 
 					// The first kept element never gets a separator, so a leading separator is
 					// lost: "/a/b" becomes "a/b".
@@ -1596,7 +1595,7 @@ namespace DotNetEx.IO
 				{
 					// Any failure while building or matching the policy's root pattern surfaces as
 					// RootParseException. The exception carries the pattern and group names.
-					throw new RootParseException(policy, path, ex);
+					throw new RootParseException(policy, src, ex);
 				}
 			}
 			else

@@ -174,6 +174,8 @@ namespace UVTexIxveren
             //
             void releaseManagedResorces()
             {
+                if (m_img != default(Bitmap))
+                    m_img.Dispose(); m_img = default(Bitmap);
                 releaseUnManagedResorces();
             }
             unsafe void releaseUnManagedResorces()
@@ -195,6 +197,8 @@ namespace UVTexIxveren
                 // ここでは、InvalidatE() も 
                 // Refresh() も行えない
                 //
+                if (m_img != default(Bitmap))
+                    m_img.Dispose();
                 m_img = new Bitmap(Module1.abs(x), Module1.abs(y), m_pixelFormat);
             }
             /// <summary>
@@ -246,7 +250,7 @@ namespace UVTexIxveren
                         Rectangle r = new Rectangle(0, 0, m_img.Width, m_img.Height);
                         // Clipping to the target bounds stops a source whose offset plus scale
                         // goes past 1 from drawing outside the image.
-                        g.Clip = new Region(r);
+                        g.SetClip(r);
                         // Offset and scale are fractions of the target size. On a 1024x512 target,
                         // movU=0.5, movV=0, sclU=0.5 and sclV=1 place the source at (512,0) with a
                         // size of 512x512.

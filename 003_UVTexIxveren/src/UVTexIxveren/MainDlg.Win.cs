@@ -478,7 +478,7 @@ namespace UVTexIxveren
                     }
                     if (Module1.TryParseFloat(dlg.txtPadding.Text, ref f))
                     {
-                        scol.padding = f;
+                        scol.padding = Math.Abs(f);
                     }
                     // The target comes from the edit-list index of the combo box. No selection
                     // (-1) leaves every item's target as it was.

@@ -148,6 +148,7 @@ namespace UVTexIxveren
                 bool fileCreated = false;            //ログファイルに書き込めた
                 int lockTimeout = -1;                //ログファイルへの書き込み待ち時間
                 Mutex mtex = null;
+                bool mtexOwned = false;              //ミューテックスを所有している
                 Assembly execAssembly = null;
                 StreamWriter sw = null;
 
@@ -158,6 +159,7 @@ namespace UVTexIxveren
                     // name, so only writers of the same log share it. Requesting initial ownership
                     // means a new mutex is already held.
                     mtex = new Mutex(true, plugName + enumString + errorLogFileName, out createdNew);
+                    mtexOwned = createdNew;
                     errorMes = Module1.FormatExceptionDetails(ex, "\t", 0);
 
                     if (null != mtex)
@@ -165,16 +167,15 @@ namespace UVTexIxveren
                         if (!createdNew)
                         {
                             //他の書き込みが終わるのを待つ
-                            mtex.WaitOne(Math.Max(-1, lockTimeout));
+                            mtexOwned = mtex.WaitOne(Math.Max(-1, lockTimeout));
                         }
 
-                        execAssembly = Assembly.GetEntryAssembly();
+                        // GetEntryAssembly returns null when the host is not managed; the plug-in's
+                        // own assembly is logged then.
+                        execAssembly = Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly();
                         // The relative path resolves against the process's current directory, not
                         // the plugin's folder.
                         sw = new StreamWriter(errorLogFileName, true);
-                        // GetEntryAssembly can return null when the host is not managed. The
-                        // NullReferenceException then lands in the catch below and is reported as
-                        // a log access error.
                         sw.WriteLine(execAssembly.ToString());
                         sw.WriteLine(execAssembly.Location);
                         DateTime dt = System.DateTime.Now;
@@ -188,6 +189,13 @@ namespace UVTexIxveren
                 catch (Exception)
                 {
                     //ログファイルのアクセスに失敗
+                }
+                finally
+                {
+                    //ログファイルを閉じ、次の書き込みのためにミューテックスを解放する
+                    if (null != sw) sw.Dispose();
+                    if (mtexOwned) mtex.ReleaseMutex();
+                    if (null != mtex) mtex.Dispose();
                 }
 
                 if (!fileCreated)

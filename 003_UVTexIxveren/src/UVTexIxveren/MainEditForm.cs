@@ -1246,8 +1246,8 @@ namespace UVTexIxveren
                 }
 
                 // The GL context must be updated after the panel is resized. If context creation
-                // failed, m_glContext is null here and this call throws.
-                m_glContext.Update(m_glWndInfo);
+                // failed, m_glContext is null and there is nothing to update.
+                if (null != m_glContext) m_glContext.Update(m_glWndInfo);
                 pnlPaint.Invalidate();
             }
             catch (Exception)

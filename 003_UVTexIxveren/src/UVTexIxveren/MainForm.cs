@@ -321,7 +321,7 @@ namespace UVTexIxveren {
 			this.tblEachMatSetting.SetColumnSpan(this.tableLayoutPanel13, 5);
 			this.tableLayoutPanel13.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
 			this.tableLayoutPanel13.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
-			this.tableLayoutPanel13.Controls.Add(this.btnMatClr, 0, 0);
+			this.tableLayoutPanel13.Controls.Add(this.btnMatClr, 1, 0);
 			this.tableLayoutPanel13.Controls.Add(this.chkSelMatTrans, 0, 0);
 			this.tableLayoutPanel13.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.tableLayoutPanel13.Location = new System.Drawing.Point(0, 0);

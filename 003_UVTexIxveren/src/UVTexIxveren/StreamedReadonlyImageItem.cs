@@ -31,6 +31,8 @@ namespace UVTexIxveren
 		/// </summary>
 		private void release()
 		{
+			if (m_img != null)
+				m_img.Dispose();
 			clearImage();
 		}
 		private void clearImage()

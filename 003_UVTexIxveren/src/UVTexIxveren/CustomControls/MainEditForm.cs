@@ -298,14 +298,18 @@ namespace UVTexIxveren.CustomControls
 				//テキストエンコーディングです。
 				var encoding = System.Text.Encoding.UTF8;
 
-				//既存の内容を取得します。
+				//既存の内容を取得します。読めなかったファイルは終了時に上書きしません。
+				var unreadable = false;
 				if (System.IO.File.Exists(fpath)) {
 					try {
 						using (var reader = new System.IO.StreamReader(fpath, encoding)) {
 							customScript = reader.ReadToEnd();
 						}
 					}
-					catch { }
+					catch (Exception err) {
+						unreadable = true;
+						Forms.MessageBox.Show(fpath + Environment.NewLine + err.Message, "スクリプト状態の読み込みに失敗しました。");
+					}
 				}
 
 				//キャンバスを開いていた場合はtrueです。
@@ -343,7 +347,8 @@ namespace UVTexIxveren.CustomControls
 				}
 				finally {
 					// This runs on the exception path as well, so the window size, the folder, the
-					// filter and the script text are saved whenever the window was created.
+					// filter and the script text (unless its file could not be read) are saved
+					// whenever the window was created.
 					if (null != customBakeForm) {
 						//最後に参照したスクリプトファイルの場所を記憶しておきます。
 						var currentSize = customBakeForm.CompileResultWindowSize;
@@ -353,7 +358,7 @@ namespace UVTexIxveren.CustomControls
 						dlg.m_customBakeScriptFileFilterIndex = customBakeForm.OpenFileDialogScriptFilterIndex;
 
 						#region スクリプトの内容をプレインテキストファイルに書き込みます。
-						try {
+						if (!unreadable) try {
 							// The script file is overwritten as a whole in UTF-8, the same
 							// encoding used to read it. A write failure only shows a message and
 							// is not rethrown.
@@ -481,7 +486,7 @@ namespace UVTexIxveren.CustomControls
 						//余白の値が入力されているテキストボックスか？
 						var pad        = dlg.txtPadding.Text;
 						var edited_pad = !string.IsNullOrEmpty(pad) && float.TryParse(pad, out value_pad);
-						if (edited_pad) refreshedOnSelectedItems.Padding = value_pad;
+						if (edited_pad) refreshedOnSelectedItems.Padding = Math.Abs(value_pad);
 
 
 						//マテリアル移動先情報

@@ -177,20 +177,22 @@ namespace UVTexIxveren.CustomControls
 			detailString = null;
 			{
 				fileUpdated = false;
+				System.IO.StreamWriter file = null;
+				Mutex mutex = null;
+				bool mutexOwned = false;
 				try
 				{
-					System.IO.StreamWriter file;
-
 					bool mutexNew;
 
 					// A named mutex built from the plugin name, the enum string and the file name
 					// serialises log writes from different processes. The call asks for initial
 					// ownership; waiting happens only when the mutex already existed, and the
-					// mutex is never released here.
-					var mutex = new Mutex(
+					// mutex is released in finally.
+					mutex = new Mutex(
 						true,
 						(appTitle + updatedText + accessUrl),
 						out mutexNew);
+					mutexOwned = mutexNew;
 
 					{
 						detailString = ex.ToNestedMultilineString("\t", 0);
@@ -199,10 +201,11 @@ namespace UVTexIxveren.CustomControls
 						{
 							if (!mutexNew)
 							{
-								mutex.WaitOne(Timeout.Infinite);
+								mutexOwned = mutex.WaitOne(Timeout.Infinite);
 							}
 
-							var assembly = Assembly.GetEntryAssembly();
+							// A native host has no managed entry assembly; the plug-in's own is logged then.
+							var assembly = Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly();
 							file = new System.IO.StreamWriter(accessUrl, true);
 							file.WriteLine(assembly.ToString());
 							file.WriteLine(assembly.Location);
@@ -216,6 +219,12 @@ namespace UVTexIxveren.CustomControls
 				}
 				catch (Exception)
 				{
+				}
+				finally
+				{
+					file?.Dispose();
+					if (mutexOwned) mutex.ReleaseMutex();
+					mutex?.Dispose();
 				}
 			}
 

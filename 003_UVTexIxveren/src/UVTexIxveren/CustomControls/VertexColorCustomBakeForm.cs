@@ -554,7 +554,7 @@ namespace UVTexIxveren.CustomControls
 				var builder = new StringBuilder();
 				builder.AppendLine("読み込まれたスクリプトの情報を削除しますか？");
 				builder.AppendLine("削除するスクリプト：" + targetAssembly.DisplayName);
-				if (item is not CompiledAssembly)
+				if (targetAssembly is not CompiledAssembly)
 				{
 					builder.AppendLine("【注意】");
 					builder.AppendLine("DLLから読み込んでいる場合、メタセコイアが実行している間、DLLのリンク状態は継続します。");
