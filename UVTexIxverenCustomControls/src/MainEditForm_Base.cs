@@ -48,10 +48,10 @@ namespace UVTexIxveren.CustomControls
 
                 this.btnBakeVColor.MaximumSize
                     = new Size(0, this.txtBakeVColorBorder.Height);
-                var btnWide = Math.Min(this.btnMatClr.Height,
+                var btnHeight = Math.Min(this.btnMatClr.Height,
                     this.chkSelMatTrans.Height);
                 this.chkSelMatTrans.MaximumSize
-                    = this.btnMatClr.MaximumSize = new Size(0, btnWide);
+                    = this.btnMatClr.MaximumSize = new Size(0, btnHeight);
                 this.btnToMatClr.MaximumSize
                     = new Size(0, this.cmbToMat.Height);
 
