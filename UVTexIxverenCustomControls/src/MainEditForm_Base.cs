@@ -214,8 +214,7 @@ namespace UVTexIxveren.CustomControls
                 {
                     if (ctrl != null)
                         ctrl.MouseHover += tryDisplayHint;
-                    var txt = ctrl as TextBox;
-                    if (txt != null)
+                    if (ctrl is TextBox)
                         ctrl.Enter += tryDisplayHint; //コントロールに最初に入ってきた時にも表示
                 }
             }
