@@ -4,7 +4,7 @@ namespace UVTexIxveren.CustomControls.Properties
 {
     /// <summary>
     /// The images the designer uses, embedded next to this file. check2x2 is the checker tile of
-    /// the transparent canvas background; the icons are blank placeholders.
+    /// the transparent canvas background; the icons are simple placeholders.
     /// </summary>
     internal static class Resources
     {
