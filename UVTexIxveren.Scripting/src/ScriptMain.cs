@@ -653,12 +653,12 @@ namespace UVTexIxveren.Scripting
 						{
 							// 共有されているか調べる
 							Boolean Shared = false;
-							foreach (var application in relations)
+							foreach (var relation in relations)
 							{
-								Vector2 SharedApplicationPoint = application.Coordinate - faceItem.Points[PointIndex].Coordinate;
-								if (Math.Max(Math.Abs(SharedApplicationPoint.X), Math.Abs(SharedApplicationPoint.Y)) <= epsilon)
+								Vector2 offset = relation.Coordinate - faceItem.Points[PointIndex].Coordinate;
+								if (Math.Max(Math.Abs(offset.X), Math.Abs(offset.Y)) <= epsilon)
 								{
-									application.m_owners.List.Add(new ShareRelation.Reference(faceItem, PointIndex));
+									relation.m_owners.List.Add(new ShareRelation.Reference(faceItem, PointIndex));
 									Shared = true;
 									break;
 								}
