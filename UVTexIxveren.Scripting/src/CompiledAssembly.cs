@@ -91,7 +91,7 @@ namespace UVTexIxveren.Scripting
 			result.ReferencedAssemblies = info.ReferencedAssemblies;
 			result.CodePath = info.FilePath;
 
-			var assembly = null as System.Reflection.Assembly;
+			Assembly assembly = null;
 			string fullPath = null;
 			if (info.AutoCompileOnOpenDialog)
 			{
