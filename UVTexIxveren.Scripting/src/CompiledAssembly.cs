@@ -202,22 +202,18 @@ namespace UVTexIxveren.Scripting
 							value = value.Replace(new String(item, 1), String.Empty);
 						}
 					}
-					string str = value;
-					do
+					string[] referencedAssemblies = value.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+					List<string> references = new List<string>(referencedAssemblies.Length);
+					string trimed;
+					foreach (var item in referencedAssemblies)
 					{
-						string[] referencedAssemblies = str.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-						List<string> references = new List<string>(referencedAssemblies.Length);
-						string trimed;
-						foreach (var item in referencedAssemblies)
+						trimed = item.Trim();
+						if ((0 < trimed.Length) && !references.Contains(trimed))
 						{
-							trimed = item.Trim();
-							if ((0 < trimed.Length) && !references.Contains(trimed))
-							{
-								references.Add(trimed);
-							}
+							references.Add(trimed);
 						}
-						m_referencedAssemblies = string.Join(",", references);
-					} while (false);
+					}
+					m_referencedAssemblies = string.Join(",", references);
 				}
 				else
 				{
