@@ -181,10 +181,10 @@ namespace UVTexIxveren.Scripting
 			LoadedAssembly.SerializeInformation[] serialized_informations = null;
 			try
 			{
-				byte[] str = Convert.FromBase64String(serialized);
+				byte[] bytes = Convert.FromBase64String(serialized);
 				System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 				formatter.Binder = new SerializeInformationBinder();
-				stream.Write(str, 0, str.Length);
+				stream.Write(bytes, 0, bytes.Length);
 				stream.Position = 0;
 				serialized_informations =
 				   formatter.Deserialize(stream) as LoadedAssembly.SerializeInformation[];
