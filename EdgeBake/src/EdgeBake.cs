@@ -158,7 +158,7 @@ public partial class EdgeBake : ScriptMain, ISerializable
                             foreach (var ref_ in rel.Owners)
                                 ave += ref_.Point.Color.R;
                             // Integer division truncates, so 100 and 101 average to 100.
-                            ave = Math.Min((int)ave/rel.Owners.Count, 255);
+                            ave = Math.Min(ave/rel.Owners.Count, 255);
 
                             //-- それら全ての頂点のRGB色を平均値にセットする。
                             var newcol = Color.FromArgb(255, ave, ave, ave);
@@ -174,7 +174,7 @@ public partial class EdgeBake : ScriptMain, ISerializable
                             // Starts at 0, the lowest channel value, so any owner can raise it.
                             int ave = 0;
                             foreach (var ref_ in rel.Owners)
-                                ave = Math.Max((int)ref_.Point.Color.R, ave);
+                                ave = Math.Max(ref_.Point.Color.R, ave);
 
                             //-- それら全ての頂点のRGB色を最大値にセットする。
                             var newcol = Color.FromArgb(255, ave, ave, ave);
@@ -189,7 +189,7 @@ public partial class EdgeBake : ScriptMain, ISerializable
                             // Starts at 255, the highest channel value, so any owner can lower it.
                             int ave = 255;
                             foreach (var ref_ in rel.Owners)
-                                ave = Math.Min((int)ref_.Point.Color.R, ave);
+                                ave = Math.Min(ref_.Point.Color.R, ave);
 
                             //-- それら全ての頂点のRGB色を最小値にセットする。
                             var newcol = Color.FromArgb(255, ave, ave, ave);
