@@ -172,12 +172,12 @@ public partial class EdgeBake : ScriptMain, ISerializable
                         if (rel.Owners.Count > 1)
                         {
                             // Starts at 0, the lowest channel value, so any owner can raise it.
-                            int ave = 0;
+                            int max = 0;
                             foreach (var ref_ in rel.Owners)
-                                ave = Math.Max(ref_.Point.Color.R, ave);
+                                max = Math.Max(ref_.Point.Color.R, max);
 
                             //-- それら全ての頂点のRGB色を最大値にセットする。
-                            var newcol = Color.FromArgb(255, ave, ave, ave);
+                            var newcol = Color.FromArgb(255, max, max, max);
                             foreach (var ref_ in rel.Owners)
                                 ref_.Point.Color = newcol;
                         }
@@ -187,12 +187,12 @@ public partial class EdgeBake : ScriptMain, ISerializable
                         if (rel.Owners.Count > 1)
                         {
                             // Starts at 255, the highest channel value, so any owner can lower it.
-                            int ave = 255;
+                            int min = 255;
                             foreach (var ref_ in rel.Owners)
-                                ave = Math.Min(ref_.Point.Color.R, ave);
+                                min = Math.Min(ref_.Point.Color.R, min);
 
                             //-- それら全ての頂点のRGB色を最小値にセットする。
-                            var newcol = Color.FromArgb(255, ave, ave, ave);
+                            var newcol = Color.FromArgb(255, min, min, min);
                             foreach (var ref_ in rel.Owners)
                                 ref_.Point.Color = newcol;
                         }
