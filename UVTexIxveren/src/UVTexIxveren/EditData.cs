@@ -214,9 +214,9 @@ namespace UVTexIxveren
 
 							return r_value;
 						}
-						return Convert.ToUInt32(System.UInt32.MaxValue);
+						return System.UInt32.MaxValue;
 					}
-					return Convert.ToUInt32(System.UInt32.MaxValue);
+					return System.UInt32.MaxValue;
 				}
 				set
 				{
@@ -287,7 +287,7 @@ namespace UVTexIxveren
 									return Single.NaN;
 								}
 							}
-							return Convert.ToSingle(r_value);
+							return r_value;
 						}
 					}
 					return Single.NaN;
@@ -321,7 +321,7 @@ namespace UVTexIxveren
 									return Single.NaN;
 								}
 							}
-							return Convert.ToSingle(r_value);
+							return r_value;
 						}
 					}
 					return Single.NaN;
@@ -355,7 +355,7 @@ namespace UVTexIxveren
 									return Single.NaN;
 								}
 							}
-							return Convert.ToSingle(r_value);
+							return r_value;
 						}
 					}
 					return Single.NaN;
@@ -389,7 +389,7 @@ namespace UVTexIxveren
 									return Single.NaN;
 								}
 							}
-							return Convert.ToSingle(r_value);
+							return r_value;
 						}
 					}
 					return Single.NaN;
@@ -423,7 +423,7 @@ namespace UVTexIxveren
 									return Single.NaN;
 								}
 							}
-							return Convert.ToSingle(r_value);
+							return r_value;
 						}
 					}
 					return Single.NaN;

@@ -44,7 +44,7 @@ namespace UVTexIxveren
                 else
                     this.Add(item.path, item);
 
-                return item as StreamedReadonlyImageItem;
+                return item;
             }
             /// <summary>
             /// Reads the attribute string selected by map_type from the material and wraps it in a
@@ -407,7 +407,7 @@ namespace UVTexIxveren
                 m_sources.Dispose(); m_sources = default(SourceDictionary);
 
             if (m_destinations != default(DestinationDictionary))
-                ((DestinationDictionary)m_destinations as IDisposable as IDisposable)?.Dispose(); m_destinations = default(DestinationDictionary);
+                m_destinations.Dispose(); m_destinations = default(DestinationDictionary);
         }
         unsafe void Set(
             MQCDocument* doc,

@@ -1247,7 +1247,7 @@ namespace UVTexIxveren.CustomControls
 		{
 			// Escape reloads the stored values into the boxes and Return stores the typed value,
 			// both without leaving the box.
-			switch ((Forms.Keys) g.KeyCode) {
+			switch (g.KeyCode) {
 				case Forms.Keys.Escape:
 				//テキストボックスの値を変換前に戻したい
 				this.m_docData.RefreshDialog(this, -1);

@@ -169,8 +169,8 @@ namespace UVTexIxveren.CustomControls
 			string appTitle, updatedText, accessUrl, errString, detailString;
 			bool fileUpdated;
 
-			appTitle = new string((sbyte*)this.GetPlugInName());
-			updatedText = new string((sbyte*)this.EnumString());
+			appTitle = new string(this.GetPlugInName());
+			updatedText = new string(this.EnumString());
 			accessUrl = "exception.txt";
 
 			errString = string.Format("Exception happened. Check error log.{0}{1}", Environment.NewLine, accessUrl);

@@ -89,7 +89,7 @@ namespace UVTexIxveren.CustomControls
 
 				pnlGL.GLBackgroundImage = background_image;
 				pnlGL.GLBackColor = background_color;
-				m_assemblies = new AssemblyCollection((IBakeTextureConfig)config, serializedAssemblyCollection);
+				m_assemblies = new AssemblyCollection(config, serializedAssemblyCollection);
 				m_config = config;
 				// If the native block is allocated but Module1.bdd throws, it is deleted here so
 				// it does not leak before m_pUVBuffer owns it.
@@ -430,7 +430,7 @@ namespace UVTexIxveren.CustomControls
 					{
 						if (dialog is not null)
 						{
-							((IDisposable)dialog).Dispose();
+							dialog.Dispose();
 						}
 					}
 
@@ -672,8 +672,8 @@ namespace UVTexIxveren.CustomControls
 			{
 				control.MakeCurrent();
 
-				vertexShader = (int)GL.CreateShader(ShaderType.VertexShader);
-				fragmentShader = (int)GL.CreateShader(ShaderType.FragmentShader);
+				vertexShader = GL.CreateShader(ShaderType.VertexShader);
+				fragmentShader = GL.CreateShader(ShaderType.FragmentShader);
 
 				string vertexCode, fragmentCode;
 				int vertexCompiled, fragmentCompiled;
@@ -715,7 +715,7 @@ namespace UVTexIxveren.CustomControls
 					{
 						int linked;
 
-						m_glShaderProgram = (int)GL.CreateProgram();
+						m_glShaderProgram = GL.CreateProgram();
 						GL.AttachShader(m_glShaderProgram, vertexShader);
 						GL.AttachShader(m_glShaderProgram, fragmentShader);
 						GL.LinkProgram(m_glShaderProgram);
