@@ -166,14 +166,14 @@ namespace UVTexIxveren.CustomControls
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual unsafe bool OnException(Exception ex)
 		{
-			string appTitle, updatedText, accessUrl, errString, detailString;
+			string plugInName, enumString, logFileName, errString, detailString;
 			bool fileUpdated;
 
-			appTitle = new string(this.GetPlugInName());
-			updatedText = new string(this.EnumString());
-			accessUrl = "exception.txt";
+			plugInName = new string(this.GetPlugInName());
+			enumString = new string(this.EnumString());
+			logFileName = "exception.txt";
 
-			errString = string.Format("Exception happened. Check error log.{0}{1}", Environment.NewLine, accessUrl);
+			errString = string.Format("Exception happened. Check error log.{0}{1}", Environment.NewLine, logFileName);
 			detailString = null;
 			{
 				fileUpdated = false;
@@ -190,7 +190,7 @@ namespace UVTexIxveren.CustomControls
 					// mutex is released in finally.
 					mutex = new Mutex(
 						true,
-						(appTitle + updatedText + accessUrl),
+						(plugInName + enumString + logFileName),
 						out mutexNew);
 					mutexOwned = mutexNew;
 
@@ -206,7 +206,7 @@ namespace UVTexIxveren.CustomControls
 
 							// A native host has no managed entry assembly; the plug-in's own is logged then.
 							var assembly = Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly();
-							file = new System.IO.StreamWriter(accessUrl, true);
+							file = new System.IO.StreamWriter(logFileName, true);
 							file.WriteLine(assembly.ToString());
 							file.WriteLine(assembly.Location);
 							file.WriteLine("happened at " + DateTime.Now.ToString("yyyyMMdd_HHmmss"));
@@ -235,7 +235,7 @@ namespace UVTexIxveren.CustomControls
 				errString = "Log File AccessError." + (detailString != null ? detailString : "");
 			}
 
-			MessageBox.Show(errString, updatedText);
+			MessageBox.Show(errString, enumString);
 			return false;
 		}
 	}
