@@ -1089,9 +1089,9 @@ namespace UVTexIxveren
         }//m_isDisplayBakeTexMenu
 
         /// <summary>表示設定変更時の再描画</summary>
-        /// <param name="e">送信元</param>
-        /// <param name="f">イベント引数</param>
-        private void pnlPaint_CallInvalidate(object e, EventArgs f)
+        /// <param name="sender">送信元</param>
+        /// <param name="e">イベント引数</param>
+        private void pnlPaint_CallInvalidate(object sender, EventArgs e)
         {
             pnlPaint.Invalidate();
             return;
@@ -1291,36 +1291,36 @@ namespace UVTexIxveren
         }//pnlPaintOuter_glPaint():メソッド
 
         /// <summary>UI情報更新：Escで取り消し、Enterで確定</summary>
-        /// <param name="e">送信元</param>
-        /// <param name="f">イベント引数</param>
-        unsafe private void txt_KeyUp(object e, KeyEventArgs f)
+        /// <param name="sender">送信元</param>
+        /// <param name="e">イベント引数</param>
+        unsafe private void txt_KeyUp(object sender, KeyEventArgs e)
         {
             TextBox c = null;
 
             // Esc throws away what was typed by reloading the dialog from the stored data. Enter
             // commits it without waiting for focus to leave.
-            if (f.KeyCode == Keys.Escape)
+            if (e.KeyCode == Keys.Escape)
             {
                 m_docData.RefreshDialog(m_doc, this);
             }
-            else if (f.KeyCode == Keys.Enter)
+            else if (e.KeyCode == Keys.Enter)
             {
-                c = (e as TextBox);
+                c = (sender as TextBox);
                 if (null != c)
                 {
-                    pluginData_InputChanged(e, null);
+                    pluginData_InputChanged(sender, null);
                 }
             }
             return;
         }//txt_KeyUp():関数
 
         /// <summary>UI情報更新：小数値の書式化</summary>
-        /// <param name="e">送信元</param>
-        /// <param name="f">イベント引数</param>
-        unsafe private void txt_FloatValidating(object e, CancelEventArgs f)
+        /// <param name="sender">送信元</param>
+        /// <param name="e">イベント引数</param>
+        unsafe private void txt_FloatValidating(object sender, CancelEventArgs e)
         {
             Control c = null;
-            c = (e as Control);
+            c = (sender as Control);
             if (null == c)
             {
                 return;
@@ -1353,12 +1353,12 @@ namespace UVTexIxveren
         }//txt_FloatValidating():関数
 
         /// <summary>UI情報更新：正の整数値の書式化</summary>
-        /// <param name="e">送信元</param>
-        /// <param name="f">イベント引数</param>
-        unsafe private void txt_AbsIntValidating(object e, CancelEventArgs f)
+        /// <param name="sender">送信元</param>
+        /// <param name="e">イベント引数</param>
+        unsafe private void txt_AbsIntValidating(object sender, CancelEventArgs e)
         {
             Control c = null;
-            c = (e as Control);
+            c = (sender as Control);
             if (null == c)
             {
                 return;
@@ -1389,12 +1389,12 @@ namespace UVTexIxveren
         }//txt_AbsIntValidating():関数
 
         /// <summary>UI情報更新：色(16進数ARGB)</summary>
-        /// <param name="e">送信元</param>
-        /// <param name="f">イベント引数</param>
-        unsafe private void txt_ColorValidating(object e, CancelEventArgs f)
+        /// <param name="sender">送信元</param>
+        /// <param name="e">イベント引数</param>
+        unsafe private void txt_ColorValidating(object sender, CancelEventArgs e)
         {
             Control c = null;
-            c = (e as Control);
+            c = (sender as Control);
             if (null == c)
             {
                 return;
@@ -1428,9 +1428,9 @@ namespace UVTexIxveren
         }//txt_ColorValidating():関数
 
         /// <summary>変換対象チェックの変更</summary>
-        /// <param name="e">送信元</param>
-        /// <param name="f">イベント引数</param>
-        private void chkSelMatTrans_CheckedChanged(object e, EventArgs f)
+        /// <param name="sender">送信元</param>
+        /// <param name="e">イベント引数</param>
+        private void chkSelMatTrans_CheckedChanged(object sender, EventArgs e)
         {
             //確定状態になったら3ステートを解除
             if (CheckState.Indeterminate != chkSelMatTrans.CheckState)
@@ -1439,14 +1439,14 @@ namespace UVTexIxveren
                 // picks a definite state, clicking cycles only between two states.
                 chkSelMatTrans.ThreeState = false;
             }
-            pluginData_InputChanged(e, f);
+            pluginData_InputChanged(sender, e);
             return;
         }//chkSelMatTrans_CheckedChanged():メソッド
 
         /// <summary>入力変更通知</summary>
-        /// <param name="e">送信元</param>
-        /// <param name="f">イベント引数</param>
-        unsafe private void pluginData_InputChanged(object e, EventArgs f)
+        /// <param name="sender">送信元</param>
+        /// <param name="e">イベント引数</param>
+        unsafe private void pluginData_InputChanged(object sender, EventArgs e)
         {
             m_docData.OnInputChanged(m_doc, this);
             return;

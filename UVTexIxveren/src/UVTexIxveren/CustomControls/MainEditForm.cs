@@ -1066,19 +1066,19 @@ namespace UVTexIxveren.CustomControls
 		#region イベント
 
 		/// <summary>入力値の変更をドキュメントに反映します。</summary>
-		void pluginData_InputChanged(Object e, EventArgs g)
+		void pluginData_InputChanged(Object sender, EventArgs e)
 		{
 			this.m_docData.OnInputChanged(this);
 		}
 
 		/// <summary>再描画を呼び出します。</summary>
-		void pnlPaint_CallInvalidate(Object e, EventArgs g)
+		void pnlPaint_CallInvalidate(Object sender, EventArgs e)
 		{
 			this.pnlGL.Invalidate();
 		}
 
 		/// <summary>任意バッチ実行スクリプトの実行のために再描画を阻止しつつベイクを行います。</summary>
-		unsafe void btnCustomBake_Click(Object e, EventArgs g)
+		unsafe void btnCustomBake_Click(Object sender, EventArgs e)
 		{
 			#region ガード
 			// Custom bake follows the bake button, which is disabled when no shader program could
@@ -1090,7 +1090,7 @@ namespace UVTexIxveren.CustomControls
 		}
 
 		/// <summary>データ再構築ボタンを実行します。</summary>
-		unsafe void btnPilotSwitch_Click(object e, EventArgs g)
+		unsafe void btnPilotSwitch_Click(object sender, EventArgs e)
 		{
 			#region ガード
 			// An empty document is rebuilt once from the model before giving up with a message.
@@ -1113,13 +1113,13 @@ namespace UVTexIxveren.CustomControls
 		}
 
 		/// <summary>選択中マテリアルの移動量リセットボタンを実行します。</summary>
-		void btnMatClr_Click(Object e, EventArgs g)
+		void btnMatClr_Click(Object sender, EventArgs e)
 		{
 			this.m_docData.SelectedMaterialsReset(this);
 		}
 
 		/// <summary>選択されたマテリアルの移動先マテリアル名のクリアボタンを実行。</summary>
-		void btnToMatClr_Click(Object e, EventArgs g)
+		void btnToMatClr_Click(Object sender, EventArgs e)
 		{
 			// The combo is cleared before the items so that the displayed target matches the
 			// cleared data.
@@ -1128,7 +1128,7 @@ namespace UVTexIxveren.CustomControls
 		}
 
 		/// <summary>移動開始ボタンを実行します。</summary>
-		unsafe void btnTrans_Click(Object e, EventArgs g)
+		unsafe void btnTrans_Click(Object sender, EventArgs e)
 		{
 			this.m_docData.TryTrans(this);
 		}
@@ -1144,7 +1144,7 @@ namespace UVTexIxveren.CustomControls
 		}
 
 		/// <summary>選択中の変換情報を紐づけます。</summary>
-		void cmbSelMat_SelectedIndexChanged(Object e, EventArgs g)
+		void cmbSelMat_SelectedIndexChanged(Object sender, EventArgs e)
 		{
 			// The flag is set before the refresh so that the refresh can tell this came from a
 			// change of material in the combo.
@@ -1153,11 +1153,11 @@ namespace UVTexIxveren.CustomControls
 		}
 
 		/// <summary>OpenGLがペイントを実行する前に呼ばれます。</summary>
-		unsafe void pnlGL_GLPrePaintOnce(Object e, ComponentModel.CancelEventArgs g)
+		unsafe void pnlGL_GLPrePaintOnce(Object sender, ComponentModel.CancelEventArgs e)
 		{
 			//描画対象オブジェクトへのアクセス権を獲得します。
 			using (var lock_ = new MQCLI.Lock(this.m_drawLock)) {
-				var glControl = e as OpenTK.GLControl;
+				var glControl = sender as OpenTK.GLControl;
 				Int32 vertexShader = 0, fragmentShader = 0;
 				try {
 					// GL calls act on the current context, so this control's context must be made
@@ -1243,18 +1243,18 @@ namespace UVTexIxveren.CustomControls
 		}
 
 		/// <summary>リアルタイムでテクスチャ名のアップデートを行います。</summary>
-		void txt_KeyUp(Object e, Forms.KeyEventArgs g)
+		void txt_KeyUp(Object sender, Forms.KeyEventArgs e)
 		{
 			// Escape reloads the stored values into the boxes and Return stores the typed value,
 			// both without leaving the box.
-			switch (g.KeyCode) {
+			switch (e.KeyCode) {
 				case Forms.Keys.Escape:
 				//テキストボックスの値を変換前に戻したい
 				this.m_docData.RefreshDialog(this, -1);
 				break;
 				case Forms.Keys.Return:
 				//テキストボックスの値を反映させたい
-				if (e is Forms.TextBox) this.pluginData_InputChanged(e, EventArgs.Empty);
+				if (sender is Forms.TextBox) this.pluginData_InputChanged(sender, EventArgs.Empty);
 				break;
 			}
 		}
@@ -1264,9 +1264,9 @@ namespace UVTexIxveren.CustomControls
 		/// with a format that throws, the default ToString is used. Unparsable text is replaced
 		/// through a dialog refresh.
 		/// </summary>
-		void txt_FloatValidating(Object e, ComponentModel.CancelEventArgs g)
+		void txt_FloatValidating(Object sender, ComponentModel.CancelEventArgs e)
 		{
-			var ctrl = e as Forms.Control;
+			var ctrl = sender as Forms.Control;
 			if (null != ctrl) {
 				if (float.TryParse(ctrl.Text, out var value)) {
 					if (null != ctrl.Tag) {
@@ -1284,9 +1284,9 @@ namespace UVTexIxveren.CustomControls
 
 		}
 
-		void txt_AbsIntValidating(Object e, ComponentModel.CancelEventArgs g)
+		void txt_AbsIntValidating(Object sender, ComponentModel.CancelEventArgs e)
 		{
-			var ctrl = e as Forms.Control;
+			var ctrl = sender as Forms.Control;
 			if (null != ctrl) {
 				if (int.TryParse(ctrl.Text, out var value)) {
 					// The sign is dropped before formatting, e.g. "-512" becomes "512".
@@ -1306,9 +1306,9 @@ namespace UVTexIxveren.CustomControls
 
 		}
 
-		void txt_ColorValidating(Object e, ComponentModel.CancelEventArgs g)
+		void txt_ColorValidating(Object sender, ComponentModel.CancelEventArgs e)
 		{
-			var ctrl = e as Forms.Control;
+			var ctrl = sender as Forms.Control;
 			if (null != ctrl) {
 				// The text is parsed as hexadecimal with no prefix allowed.
 				if (int.TryParse(ctrl.Text, Globalization.NumberStyles.AllowHexSpecifier, null, out var value)) {
@@ -1328,14 +1328,14 @@ namespace UVTexIxveren.CustomControls
 
 		}
 
-		void chkSelMatTrans_CheckedChanged(Object e, EventArgs g)
+		void chkSelMatTrans_CheckedChanged(Object sender, EventArgs e)
 		{
 			if (this.chkSelMatTrans.CheckState != Forms.CheckState.Indeterminate) {
 				// Once the user picks a definite state, three-state mode is turned off so clicking
 				// cannot cycle back to Indeterminate.
 				this.chkSelMatTrans.ThreeState = false;
 			}
-			this.pluginData_InputChanged(e, g);
+			this.pluginData_InputChanged(sender, e);
 		}
 		#endregion
 	}

@@ -284,7 +284,7 @@ namespace UVTexIxveren.CustomControls
 			return;
 		}
 
-		void cmb_SelectedIndexChanged(object e, EventArgs g)
+		void cmb_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			// Ignores changes raised while cmb_Reload holds the event lock.
 			if (m_eventLock.KeyCount <= 0)
@@ -329,7 +329,7 @@ namespace UVTexIxveren.CustomControls
 		/// Reenables every item that DropDownOpened may have disabled, so the menu's shortcut keys
 		/// keep working while it is closed.
 		/// </summary>
-		void menuItemFile_DropDownClosed(object e, EventArgs g)
+		void menuItemFile_DropDownClosed(object sender, EventArgs e)
 		{
 			foreach (ToolStripItem item in menuItemFile.DropDownItems)
 			{
@@ -345,7 +345,7 @@ namespace UVTexIxveren.CustomControls
 			return;
 		}
 
-		void menuItemFile_DropDownOpened(object e, EventArgs g)
+		void menuItemFile_DropDownOpened(object sender, EventArgs e)
 		{
 			bool isFile, isProject;
 			IScriptObject scriptObject;
@@ -375,7 +375,7 @@ namespace UVTexIxveren.CustomControls
 			return;
 		}
 
-		void menuItemNewScript_Click(object e, EventArgs g)
+		void menuItemNewScript_Click(object sender, EventArgs e)
 		{
 			string dir;
 
@@ -523,7 +523,7 @@ namespace UVTexIxveren.CustomControls
 			}
 		}
 
-		void menuItemScriptDelete_Click(object e, EventArgs g)
+		void menuItemScriptDelete_Click(object sender, EventArgs e)
 		{
 			IScriptObject item;
 			LoadedAssembly targetAssembly;
@@ -572,7 +572,7 @@ namespace UVTexIxveren.CustomControls
 			}
 		}
 
-		void menuItemScriptFileOpen_Click(object e, EventArgs g)
+		void menuItemScriptFileOpen_Click(object sender, EventArgs e)
 		{
 			string path;
 
@@ -596,7 +596,7 @@ namespace UVTexIxveren.CustomControls
 			}
 		}
 
-		void menuItemScriptRebuild_Click(object e, EventArgs g)
+		void menuItemScriptRebuild_Click(object sender, EventArgs e)
 		{
 			{
 				CompiledAssembly compiledAssembly;
@@ -626,7 +626,7 @@ namespace UVTexIxveren.CustomControls
 			}
 		}
 
-		void pnlGL_GLLayout(object e, EventArgs g)
+		void pnlGL_GLLayout(object sender, EventArgs e)
 		{
 			// Painting resumes only once both the form and the panel can take focus.
 			if (CanFocus && pnlGL.CanFocus && pnlGL.GLPaintSuspend is true)
@@ -658,13 +658,13 @@ namespace UVTexIxveren.CustomControls
 		/// the program is created only if both compile; a failed link deletes it and
 		/// m_glShaderProgram returns to 0. Any exception cancels the paint and closes the form.
 		/// </summary>
-		void pnlGL_GLPrePaintOnce(object e, System.ComponentModel.CancelEventArgs g)
+		void pnlGL_GLPrePaintOnce(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			OpenTK.GLControl control;
 			int vertexShader, fragmentShader;
 			bool closeRequested;
 
-			control = e as OpenTK.GLControl;
+			control = sender as OpenTK.GLControl;
 			vertexShader = 0;
 			fragmentShader = 0;
 			closeRequested = false;
@@ -738,7 +738,7 @@ namespace UVTexIxveren.CustomControls
 			catch (System.Exception ex)
 			{
 				MessageBox.Show(ex.ToString());
-				g.Cancel = true;
+				e.Cancel = true;
 				closeRequested = true;
 			}
 			finally
