@@ -239,7 +239,6 @@ namespace UVTexIxveren
                                         float sclU, float sclV)
             {
                 Graphics g = default(Graphics);
-                g = default(Graphics);
 
                 // A null source or a null target makes the draw a silent no-op.
                 if ((src != default(Bitmap)) && (m_img != default(Bitmap)))
@@ -366,10 +365,6 @@ namespace UVTexIxveren
                 StringBuilder s = default(StringBuilder);
                 String setEmpText;
                 String cdEmpText;
-
-                setEmpText = default(String);
-                cdEmpText = default(String);
-                s = default(StringBuilder);
 
                 //
                 // [m_errEmptyPath] -> setEmpText

@@ -26,14 +26,9 @@ namespace UVTexIxveren.CustomControls
 		/// </summary>
 		public override unsafe int Activate(MQCDocument* doc, int flag)
 		{
+			if (m_dlg is not null)
 			{
-				MainEditForm r;
-
-				r = m_dlg;
-				if (r is not null)
-				{
-					return r.Activate(doc, flag);
-				}
+				return m_dlg.Activate(doc, flag);
 			}
 
 			return flag;
@@ -41,29 +36,19 @@ namespace UVTexIxveren.CustomControls
 
 		public override void Exit()
 		{
+			if (m_dlg is not null)
 			{
-				MainEditForm r;
-
-				r = m_dlg;
-				if (r is not null)
-				{
-					r.Exit();
-				}
-
-				m_dlg = null;
+				m_dlg.Exit();
 			}
+
+			m_dlg = null;
 		}
 
 		public override unsafe int IsActivated(MQCDocument* doc)
 		{
+			if (m_dlg is not null)
 			{
-				MainEditForm r;
-
-				r = m_dlg;
-				if (r is not null)
-				{
-					return r.IsActivated();
-				}
+				return m_dlg.IsActivated();
 			}
 
 			return 0;
@@ -71,14 +56,9 @@ namespace UVTexIxveren.CustomControls
 
 		public override unsafe void OnEndDocument(MQCDocument* doc)
 		{
+			if (m_dlg is not null)
 			{
-				MainEditForm r;
-
-				r = m_dlg;
-				if (r is not null)
-				{
-					r.OnEndDocument();
-				}
+				m_dlg.OnEndDocument();
 			}
 
 			return;
@@ -86,14 +66,9 @@ namespace UVTexIxveren.CustomControls
 
 		public override unsafe void OnMaterialModified(MQCDocument* doc)
 		{
+			if (m_dlg is not null)
 			{
-				MainEditForm r;
-
-				r = m_dlg;
-				if (r is not null)
-				{
-					r.OnMaterialModified(doc);
-				}
+				m_dlg.OnMaterialModified(doc);
 			}
 
 			return;
@@ -101,14 +76,9 @@ namespace UVTexIxveren.CustomControls
 
 		public override unsafe void OnNewDocument(MQCDocument* doc, sbyte* filename, MQStationPlugin.NEW_DOCUMENT_PARAM* param)
 		{
+			if (m_dlg is not null)
 			{
-				MainEditForm r;
-
-				r = m_dlg;
-				if (r is not null)
-				{
-					r.OnNewDocument(doc, filename, param);
-				}
+				m_dlg.OnNewDocument(doc, filename, param);
 			}
 
 			return;
@@ -116,16 +86,11 @@ namespace UVTexIxveren.CustomControls
 
 		public override unsafe void OnUpdateMaterialList(MQCDocument* doc)
 		{
+			if (m_dlg is not null)
 			{
-				MainEditForm r;
-
-				r = m_dlg;
-				if (r is not null)
-				{
-					// The material-list and object-list updates are both forwarded as
-					// OnMaterialModified.
-					r.OnMaterialModified(doc);
-				}
+				// The material-list and object-list updates are both forwarded as
+				// OnMaterialModified.
+				m_dlg.OnMaterialModified(doc);
 			}
 
 			return;
@@ -133,28 +98,18 @@ namespace UVTexIxveren.CustomControls
 
 		public override unsafe void OnUpdateObjectList(MQCDocument* doc)
 		{
+			if (m_dlg is not null)
 			{
-				MainEditForm r;
-
-				r = m_dlg;
-				if (r is not null)
-				{
-					r.OnMaterialModified(doc);
-				}
+				m_dlg.OnMaterialModified(doc);
 			}
 
 			return;
 		}
 		public override unsafe void OnSaveDocument(MQCDocument* doc, sbyte* filename, MQStationPlugin.SAVE_DOCUMENT_PARAM* param)
 		{
+			if (m_dlg is not null)
 			{
-				MainEditForm r;
-
-				r = m_dlg;
-				if (r is not null)
-				{
-					r.OnSaveDocument(doc, filename, param);
-				}
+				m_dlg.OnSaveDocument(doc, filename, param);
 			}
 
 			return;

@@ -157,15 +157,10 @@ namespace UVTexIxveren.CustomControls
 
 		void priv_disposeManaged()
 		{
+			if (m_assemblies is not null)
 			{
-				AssemblyCollection r;
-
-				r = m_assemblies;
-				if (r is not null)
-				{
-					r.Dispose();
-					m_assemblies = null;
-				}
+				m_assemblies.Dispose();
+				m_assemblies = null;
 			}
 
 			priv_UVBufferDestroy();
@@ -189,28 +184,22 @@ namespace UVTexIxveren.CustomControls
 
 		public string ToAssemblySerializedString()
 		{
-			AssemblyCollection r;
-
-			r = m_assemblies;
-			if (r is null)
+			if (m_assemblies is null)
 			{
 				return null;
 			}
 
-			return r.ToSerializedString();
+			return m_assemblies.ToSerializedString();
 		}
 
 		public LoadedAssembly.SerializeInformation[] ToSerializeInfoArray()
 		{
-			AssemblyCollection r;
-
-			r = m_assemblies;
-			if (r is null)
+			if (m_assemblies is null)
 			{
 				return null;
 			}
 
-			return r.ToSerializeInfoArray();
+			return m_assemblies.ToSerializeInfoArray();
 		}
 
 		/// <summary>
