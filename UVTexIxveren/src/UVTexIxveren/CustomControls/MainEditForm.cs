@@ -54,7 +54,7 @@ namespace UVTexIxveren.CustomControls
 		public static bool IsEmptyRectangleF(System.Drawing.RectangleF rc) {
 			// Any one NaN makes the rectangle empty. NaN never compares equal, even to itself, so
 			// comparing against EmptyRectangleF would not detect it and this test must be used.
-			return 0 != ((float.IsNaN(rc.Left) || float.IsNaN(rc.Top) || float.IsNaN(rc.Width) || float.IsNaN(rc.Height)) ? 1 : 0);
+			return float.IsNaN(rc.Left) || float.IsNaN(rc.Top) || float.IsNaN(rc.Width) || float.IsNaN(rc.Height);
 		}
 
 		/// <summary>プラグイン本体です。</summary>
@@ -313,7 +313,7 @@ namespace UVTexIxveren.CustomControls
 				}
 
 				//キャンバスを開いていた場合はtrueです。
-				var canvasRestored = (0 < dlg.CanvasRestoreWidth) ? true : false;
+				var canvasRestored = 0 < dlg.CanvasRestoreWidth;
 
 				//任意バッチ実行スクリプトダイアログです。
 				VertexColorCustomBakeForm customBakeForm = null;
@@ -459,7 +459,7 @@ namespace UVTexIxveren.CustomControls
 						if (dlg.chkSelMatTrans.CheckState != Forms.CheckState.Indeterminate) {
 							// Only a definite state reaches here, so Checked gives true and
 							// Unchecked gives false.
-							refreshedOnSelectedItems.IsTransExecute = 0 != (dlg.chkSelMatTrans.CheckState == Forms.CheckState.Checked ? 1 : 0);
+							refreshedOnSelectedItems.IsTransExecute = dlg.chkSelMatTrans.CheckState == Forms.CheckState.Checked;
 						}
 
 						float value_sclU = 0, value_sclV = 0, value_movU = 0, value_movV = 0, value_pad = 0;
