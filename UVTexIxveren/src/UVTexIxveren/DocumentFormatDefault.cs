@@ -165,20 +165,10 @@ namespace UVTexIxveren
 				}
 
 				m_editDataItems =
-					new List<EditData>(src.m_editDataItems.Count)
-				?? new List<EditData>();
-
-				if (src.m_editDataItems == null)
-				{
-					src.m_editDataItems = new List<EditData>();
-				}
+					new List<EditData>(src.m_editDataItems.Count);
 
 				foreach (EditData entry in src.m_editDataItems)
 				{
-					if (m_editDataItems == null)
-					{
-						m_editDataItems = new List<EditData>();
-					}
 					// Each item is cloned, so edits to the copy do not reach the source's items.
 					m_editDataItems.Add(entry.Clone());
 				}
