@@ -741,14 +741,13 @@ namespace UVTexIxveren.CustomControls
 				// EmptyPosition.
 				var localRect   = new System.Drawing.Rectangle(0, 0, pnlGL.GLSize.Width, pnlGL.GLSize.Height);
 				if (localRect.Contains(cursoreInGL)) {
-					var panelSize = pnlGL.GLSize;
 					var glSize = pnlGL.GLSize;
 
 					// The coordinate is multiplied before dividing so integer division yields the
 					// cell index, e.g. resolution 16, width 512, X 100: 1600 / 512 = cell 3.
 					var canvasY = cursoreInGL.Y * gridResolution;
 					var canvasX = cursoreInGL.X * gridResolution;
-					mousePoint = new System.Drawing.Point(canvasX / glSize.Width, canvasY / panelSize.Height);
+					mousePoint = new System.Drawing.Point(canvasX / glSize.Width, canvasY / glSize.Height);
 
 					return mousePoint;
 				}
@@ -771,9 +770,7 @@ namespace UVTexIxveren.CustomControls
 				// non-negative for the unsigned casts below.
 				if (rect.Contains(pt)) {
 
-					var gridSquareDimension = gridResolution; //int
-					
-					var panelMatrixSquareMax = (float) gridSquareDimension;
+					var panelMatrixSquareMax = (float) gridResolution;
 					var panelSize_glSize = pnlGL.GLSize; //System.Drawing.Size
 					// Pixel edges of cell pt, e.g. width 512, resolution 16, pt.X 3: x1 = 1536 /
 					// 16 = 96, x2 = 2048 / 16 = 128, width 32.
