@@ -407,7 +407,7 @@ namespace UVTexIxveren
         unsafe void Set(
             MQCDocument* doc,
             UInt32 map_type,
-            [MarshalAs(UnmanagedType.U1)] Boolean isClrTextureOnIxverente, int clrTexColor,
+            [MarshalAs(UnmanagedType.U1)] Boolean isClearOnIxverente, int clrColor,
             EditData data)
         {
             MQCMaterial* setMat, fromMat;
@@ -433,7 +433,7 @@ namespace UVTexIxveren
                     m_errEmptyPath,
                     m_sources.Set(doc, fromMat, map_type),
                     data.ScaleU, data.ScaleV,
-                    isClrTextureOnIxverente, clrTexColor);
+                    isClearOnIxverente, clrColor);
             }
         }
 

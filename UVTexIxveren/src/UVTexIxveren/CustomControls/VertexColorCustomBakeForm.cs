@@ -58,15 +58,15 @@ namespace UVTexIxveren.CustomControls
 		{
 			get
 			{
-				MainEditForm e;
+				MainEditForm owner;
 
-				e = Owner as MainEditForm;
-				if (e is null)
+				owner = Owner as MainEditForm;
+				if (owner is null)
 				{
 					return null;
 				}
 
-				return e.Console;
+				return owner.Console;
 			}
 		}
 
