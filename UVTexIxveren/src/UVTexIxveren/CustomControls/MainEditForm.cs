@@ -1208,7 +1208,7 @@ namespace UVTexIxveren.CustomControls
 							OpenTK.Graphics.OpenGL.GL.GetProgram(this.m_glShaderProgram, OpenTK.Graphics.OpenGL.ProgramParameter.LinkStatus, out success);
 							if (success == 0) {
 								var shaderError = new System.Text.StringBuilder();
-								OpenTK.Graphics.OpenGL.GL.GetProgramInfoLog(this.m_glShaderProgram, 4096, out var len_1, shaderError);
+								OpenTK.Graphics.OpenGL.GL.GetProgramInfoLog(this.m_glShaderProgram, 4096, out var shaderErrorLength, shaderError);
 								// After a failed link the program is deleted and 0 is stored,
 								// which the check below treats as "no shader".
 								OpenTK.Graphics.OpenGL.GL.DeleteProgram(this.m_glShaderProgram);
