@@ -8,8 +8,8 @@ using UVTexIxveren.CustomControls;
 using UVTexIxveren.Scripting;
 
 /// <summary>
-/// The members of the native glue (Module1.cs .. Module1.7.cs, outside the build) that the built
-/// code calls, written in managed code against the host's API.
+/// The members of the native glue (Module1.cs and its other pieces, outside the build) that the
+/// built code calls, written in managed code against the host's API.
 /// </summary>
 internal static unsafe partial class Module1
 {
