@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ConstrainedExecution;
 using System.Runtime.InteropServices;
 using System.Security;
-using b;
+using CrtImplementationDetails;
 
 /// <summary>
 /// Static home for the state shared with native code and for the native entry points that code

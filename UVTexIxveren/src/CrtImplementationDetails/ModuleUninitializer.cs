@@ -11,7 +11,7 @@ using System.Security.Permissions;
 using Microsoft.VisualC;
 using System.Runtime.Serialization;
 
-namespace b
+namespace CrtImplementationDetails
 {
     /// <summary>
     /// The protected constructor that takes SerializationInfo lets the exception be rebuilt when it
