@@ -47,8 +47,7 @@ namespace CrtImplementationDetails
         [SecuritySafeCritical()]
         ModuleUninitializer()
         {
-            EventHandler SingletonDomainUnloadinitHandler = default(EventHandler);
-            SingletonDomainUnloadinitHandler = new EventHandler(SingletonDomainUnload);
+            EventHandler SingletonDomainUnloadinitHandler = new EventHandler(SingletonDomainUnload);
             System.AppDomain.CurrentDomain.DomainUnload += SingletonDomainUnloadinitHandler;
             // The same handler is attached to both events, so the stacked handlers can run on
             // domain unload and again on process exit.
@@ -69,15 +68,13 @@ namespace CrtImplementationDetails
             {
                 Monitor.Enter(@lock, ref lockTaken);
 
-                IEnumerator e = default(IEnumerator);
-                e = (IEnumerator)GetEnumerator();
+                IEnumerator e = GetEnumerator();
 
                 try
                 {
                     while (e.MoveNext())
                     {
-                        EventHandler onUnloadEventHandler = default(EventHandler);
-                        onUnloadEventHandler = (EventHandler)e.Current;
+                        EventHandler onUnloadEventHandler = (EventHandler)e.Current;
 
                         // A handler that throws ends the loop; the handlers still on the stack are
                         // skipped, while the enumerator is disposed and the lock is still
@@ -87,8 +84,7 @@ namespace CrtImplementationDetails
                 }
                 finally
                 {
-                    var disposableEnumerator = (e as IDisposable);
-                    disposableEnumerator?.Dispose();
+                    (e as IDisposable)?.Dispose();
                 }
             }
             finally
