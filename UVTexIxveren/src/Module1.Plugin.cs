@@ -217,14 +217,14 @@ internal static unsafe partial class Module1
 	#region UV normal buffer (custom bake)
 
 	/// <summary>Constructs a UVNormalTransformedBuffer in place: empty.</summary>
-	internal static UVNormalTransformedBuffer* bdd(UVNormalTransformedBuffer* p)
+	internal static UVNormalTransformedBuffer* ConstructUVNormalTransformedBuffer(UVNormalTransformedBuffer* p)
 	{
 		*p = default(UVNormalTransformedBuffer);
 		return p;
 	}
 
 	/// <summary>Destructs a UVNormalTransformedBuffer in place: frees its arrays.</summary>
-	internal static void bdf(UVNormalTransformedBuffer* p)
+	internal static void DestructUVNormalTransformedBuffer(UVNormalTransformedBuffer* p)
 	{
 		delete(p->Points);
 		delete(p->FacePointCounts);
@@ -450,13 +450,13 @@ internal static unsafe partial class Module1
 		var buffer = (UVNormalTransformedBuffer*)@new(sizeof(UVNormalTransformedBuffer));
 		try
 		{
-			bdd(buffer);
+			ConstructUVNormalTransformedBuffer(buffer);
 			RebuildUVNormalTransformedBuffer(buffer, doc, items);
 			return new Drawing.FaceBuffer(ToScriptFaces(buffer));
 		}
 		finally
 		{
-			bdf(buffer);
+			DestructUVNormalTransformedBuffer(buffer);
 			delete(buffer);
 		}
 	}

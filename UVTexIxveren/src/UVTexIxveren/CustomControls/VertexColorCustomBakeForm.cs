@@ -91,14 +91,14 @@ namespace UVTexIxveren.CustomControls
 				pnlGL.GLBackColor = background_color;
 				m_assemblies = new AssemblyCollection(config, serializedAssemblyCollection);
 				m_config = config;
-				// If the native block is allocated but Module1.bdd throws, it is deleted here so
+				// If the native block is allocated but Module1.ConstructUVNormalTransformedBuffer throws, it is deleted here so
 				// it does not leak before m_pUVBuffer owns it.
 				pAllocated = (UVNormalTransformedBuffer*)Module1.@new(sizeof(UVNormalTransformedBuffer));
 				try
 				{
 					if (pAllocated != null)
 					{
-						pUVBuffer = Module1.bdd(pAllocated);
+						pUVBuffer = Module1.ConstructUVNormalTransformedBuffer(pAllocated);
 					}
 					else
 					{
@@ -112,7 +112,7 @@ namespace UVTexIxveren.CustomControls
 				}
 
 				// Only from this point does the form own the buffer; priv_UVBufferDestroy releases
-				// it with bdf and then delete.
+				// it with DestructUVNormalTransformedBuffer and then delete.
 				m_pUVBuffer = pUVBuffer;
 
 				//
@@ -176,7 +176,7 @@ namespace UVTexIxveren.CustomControls
 			p = m_pUVBuffer;
 			if (p != null)
 			{
-				Module1.bdf(p);
+				Module1.DestructUVNormalTransformedBuffer(p);
 				Module1.delete( p);
 				m_pUVBuffer = null;
 			}
