@@ -5,10 +5,9 @@ internal partial class Module1
 {
     internal static float fabsf(float _X)
     {
-        // The double result of Math.Abs is narrowed back to float, so these helpers work at float
-        // precision.
-        float _Y = (float)(Math.Abs(_X));
-        return _Y;
+        // Math.Abs has a float overload; the helpers below narrow Math's double result back to
+        // float, so these helpers work at float precision.
+        return Math.Abs(_X);
     }
 
     /// <summary>
@@ -16,32 +15,27 @@ internal partial class Module1
     /// </summary>
     internal static float acosf(float _X)
     {
-        float _Y = (float)(Math.Acos(_X));
-        return _Y;
+        return (float)Math.Acos(_X);
     }
 
     internal static float cosf(float _X)
     {
-        float _Y = (float)(Math.Cos(_X));
-        return _Y;
+        return (float)Math.Cos(_X);
     }
 
     internal static float sqrtf(float _X)
     {
-        float _Y = (float)(Math.Sqrt(_X));
-        return _Y;
+        return (float)Math.Sqrt(_X);
     }
 
     internal static float fabs(float _X)
     {
-        float _Y = fabsf(_X);
-        return _Y;
+        return fabsf(_X);
     }
 
     internal static float sqrt(float _X)
     {
-        float _Y = sqrtf(_X);
-        return _Y;
+        return sqrtf(_X);
     }
 
     internal unsafe static std._Exception_ptr* AssignExceptionPtr(std._Exception_ptr* _Left, std._Exception_ptr* _Right)
@@ -55,8 +49,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void* @new(UInt32 __unnamed000, void* _Where)
     {
-        void* result = _Where;
-        return result;
+        return _Where;
     }
 
     internal unsafe static void delete(void* _P, void* _pHeap)
@@ -68,29 +61,25 @@ internal partial class Module1
     {   // copy _N wide chars from _S2 to _S1
         // The count is converted to bytes at 2 per wide char. memcpy requires the ranges not to
         // overlap; use wmemmove when they may.
-        char* _Ans = (char*)memcpy(_S1, _S2, _N * 2u);
-        return (_Ans);
+        return (char*)memcpy(_S1, _S2, _N * 2u);
     }
 
     internal unsafe static char* wmemmove(char* _S1, char* _S2,
         UInt32 _N)
     {   // copy _N wide chars from _S2 to _S1
-        char* _Ans = (char*)memmove(_S1, _S2, _N * 2u);
-        return (_Ans);
+        return (char*)memmove(_S1, _S2, _N * 2u);
     }
 
     internal unsafe static char* CopyWideChars(char* _First1,
         char* _First2, UInt32 _Count)
     {   // copy [_First2, _First2 + _Count) to [_First1, ...)
-        char* _Next = _First1;
-        return (wmemcpy(_Next, _First2, _Count));
+        return wmemcpy(_First1, _First2, _Count);
     }
 
     internal unsafe static char* MoveWideChars(char* _First1,
         char* _First2, UInt32 _Count)
     {   // copy [_First2, _First2 + _Count) to [_First1, ...)
-        char* _Next = _First1;
-        return (wmemmove(_Next, _First2, _Count));
+        return wmemmove(_First1, _First2, _Count);
     }
 
     internal unsafe static void CopyWideChar(char* _Left, char* _Right)
@@ -249,8 +238,7 @@ internal partial class Module1
 
     internal unsafe static float PointLength(MQPoint* @this)
     {
-        float _Ans = sqrt(SquaredLength(@this));
-        return _Ans;
+        return sqrt(SquaredLength(@this));
     }
 
     internal unsafe static void NormalizePoint(MQPoint* @this)
@@ -289,26 +277,22 @@ internal partial class Module1
 
     internal unsafe static float GetSize(MQPoint* p)
     {
-        float _Ans = sqrtf(p->x * p->x + p->y * p->y + p->z * p->z);
-        return _Ans;
+        return sqrtf(p->x * p->x + p->y * p->y + p->z * p->z);
     }
 
     internal unsafe static float GetSize(MQCoordinate* p)
     {
-        float _Ans = sqrtf(p->u * p->u + p->v * p->v);
-        return _Ans;
+        return sqrtf(p->u * p->u + p->v * p->v);
     }
 
     internal unsafe static float GetInnerProduct(MQPoint* pa, MQPoint* pb)
     {
-        float _Ans = pa->x * pb->x + pa->y * pb->y + pa->z * pb->z;
-        return _Ans;
+        return pa->x * pb->x + pa->y * pb->y + pa->z * pb->z;
     }
 
     internal unsafe static float GetInnerProduct(MQCoordinate* pa, MQCoordinate* pb)
     {
-        float _Ans = pa->u * pb->u + pa->v * pb->v;
-        return _Ans;
+        return pa->u * pb->u + pa->v * pb->v;
     }
 
     internal unsafe static MQPoint* GetCrossProduct(MQPoint* @this, MQPoint* v1, MQPoint* v2)
@@ -386,7 +370,7 @@ internal partial class Module1
     internal unsafe static float GetCrossingAngle(MQCoordinate* v1, MQCoordinate* v2)
     {
         float _Ans;
-        float length = (float)(GetSize(v1) * GetSize(v2));
+        float length = GetSize(v1) * GetSize(v2);
         if (length == 0)
         {
             _Ans = 0;
@@ -929,28 +913,24 @@ internal partial class Module1
 
     internal unsafe static UInt32 WideLength(char* _First)
     {
-        UInt32 _Ans = wcslen(_First);
-        return (_Ans);
+        return wcslen(_First);
     }
 
     internal unsafe static UInt32 NarrowLength(sbyte* _First)
     {
-        UInt32 _Ans = (UInt32)strlen(_First);
-        return (_Ans);
+        return strlen(_First);
     }
 
     internal unsafe static sbyte* CopyNarrowChars(sbyte* _First1, sbyte* _First2,
         UInt32 _Count)
     {   // copy [_First2, _First2 + _Count) to [_First1, ...)
-        sbyte* _Next = _First1;
-        return ((sbyte*)memcpy(_Next, _First2, _Count));
+        return (sbyte*)memcpy(_First1, _First2, _Count);
     }
 
     internal unsafe static sbyte* MoveNarrowChars(sbyte* _First1, sbyte* _First2,
         UInt32 _Count)
     {   // copy [_First2, _First2 + _Count) to [_First1, ...)
-        sbyte* _Next = _First1;
-        return ((sbyte*)memmove(_Next, _First2, _Count));
+        return (sbyte*)memmove(_First1, _First2, _Count);
     }
 
     internal unsafe static void CopyNarrowChar(sbyte* _Left, sbyte* _Right)
@@ -1007,8 +987,7 @@ internal partial class Module1
 
     internal unsafe static std.StringBuffer* CopyAssignNarrow(std.StringBuffer* @this, std.StringBuffer* _Right)
     {
-        std.StringBuffer* _ret = CopyNarrow(@this, _Right);
-        return _ret;
+        return CopyNarrow(@this, _Right);
     }
 
     internal unsafe static sbyte* GetNarrowDataPtr(std.StringBuffer* @this)
