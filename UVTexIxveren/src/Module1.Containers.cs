@@ -31,40 +31,28 @@ internal unsafe partial class Module1
         }
         // Returns true only for a positive new size. A zero-size request reports false even though
         // the length was set to 0.
-        bool result = 0 < _Newsize ? true : false;
-        return result;
+        return 0 < _Newsize;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsInContainerBuffer(std.StringBuffer* self, sbyte* _Ptr)
     {
-        bool result;
         // Half-open range check: a pointer equal to start + _Mysize is outside. A null pointer is
         // always reported as outside.
-        if (_Ptr == null || (nuint)_Ptr < (nuint)esu(self) || (nuint)esu(self) + self->_Mysize <= (nuint)_Ptr)
-            result = false;
-        else
-            result = true;
-        return result;
+        return !(_Ptr == null || (nuint)_Ptr < (nuint)esu(self) || (nuint)esu(self) + self->_Mysize <= (nuint)_Ptr);
     }
 
     internal static std.cx* AssignString(std.cx* self, std.cx* _Right)
     {
-        std.cx* result = bxh(self, _Right, 0, afm);
-        return result;
+        return bxh(self, _Right, 0, afm);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsInStringBuffer(std.cx* self, char* _Ptr)
     {
-        bool result;
         // _Mysize counts two-byte chars, so the byte span is _Mysize * 2. For example, 5 chars
         // cover start..start+10.
-        if (_Ptr == null || (nuint)_Ptr < (nuint)eso(self) || (nuint)eso(self) + (uint)(self->_Mysize * 2) <= (nuint)_Ptr)
-            result = false;
-        else
-            result = true;
-        return result;
+        return !(_Ptr == null || (nuint)_Ptr < (nuint)eso(self) || (nuint)eso(self) + (uint)(self->_Mysize * 2) <= (nuint)_Ptr);
     }
 
     internal static std.StringBuffer* EraseRange(std.StringBuffer* self, uint _Off, uint _Count)
@@ -77,7 +65,6 @@ internal unsafe partial class Module1
         // count 5 erases only 3.
         if ((uint)(self->_Mysize - (int)_Off) < _Count)
             _Count = (uint)(self->_Mysize) - _Off;
-        std.StringBuffer* result;
         if (0 < _Count)
         {
             // Shifts the tail (size - off - count chars) down over the erased gap before the
@@ -86,8 +73,7 @@ internal unsafe partial class Module1
             uint newSize = (uint)(self->_Mysize) - _Count;
             cce(self, newSize);
         }
-        result = self;
-        return result;
+        return self;
     }
 
     internal static uint GetSafeMaxSize(std.StringBuffer* self)
@@ -101,14 +87,12 @@ internal unsafe partial class Module1
             safeSize = 1;
         else
             safeSize = (int)maxSize - 1;
-        uint result = (uint)safeSize;
-        return result;
+        return (uint)safeSize;
     }
 
     internal static sbyte* AllocateBytes(std.IntAllocator* self, uint _Count)
     {
-        sbyte* result = cda(_Count, 0);
-        return result;
+        return cda(_Count, 0);
     }
 
     internal static uint GetAllocatorMaxSize(std.IntAllocator* self)
@@ -120,40 +104,34 @@ internal unsafe partial class Module1
             maxSize = count;
         else
             maxSize = 1;
-        uint result = maxSize;
-        return result;
+        return maxSize;
     }
 
     internal static std.IntAllocator* AsAllocatorRef(std.IntAllocator* _Arg)
     {
-        std.IntAllocator* result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal static std.StringBuffer* AsContainerRef(std.StringBuffer* _Arg)
     {
-        std.StringBuffer* result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal static std.eb* AsPairBase(std.eb* _Arg)
     {
-        std.eb* result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal static std.cx* AsStringRef(std.cx* _Arg)
     {
-        std.cx* result = _Arg;
-        return result;
+        return _Arg;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool AllocatorNotEquals(std.IntAllocator* _Left, std.IntAllocator* _Right)
     {
         // AllocatorEquals always returns true, so this always returns false.
-        bool result = AllocatorEquals(_Left, _Right) ? false : true;
-        return result;
+        return !AllocatorEquals(_Left, _Right);
     }
 
     internal static std.eh* ConstructWithAllocator(std.eh* self, std.IntAllocator* allocator)
@@ -165,34 +143,29 @@ internal unsafe partial class Module1
     internal static bool PairBaseNotEquals(std.eb* _Left, std.eb* _Right)
     {
         // PairBaseEquals always returns true, so this always returns false.
-        bool result = PairBaseEquals(_Left, _Right) ? false : true;
-        return result;
+        return !PairBaseEquals(_Left, _Right);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool AllocatorEquals(std.IntAllocator* self, std.IntAllocator* other)
     {
-        bool result = true;
-        return result;
+        return true;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool PairBaseEquals(std.eb* self, std.eb* other)
     {
-        bool result = true;
-        return result;
+        return true;
     }
 
     internal static uint GetPrivateProfileInt(sbyte* lpAppName, sbyte* lpKeyName, int nDefault, sbyte* lpFileName)
     {
-        uint result = GetPrivateProfileIntA(lpAppName, lpKeyName, nDefault, lpFileName);
-        return result;
+        return GetPrivateProfileIntA(lpAppName, lpKeyName, nDefault, lpFileName);
     }
 
     internal static uint GetPrivateProfileString(sbyte* lpAppName, sbyte* lpKeyName, sbyte* lpDefault, sbyte* lpReturnedString, uint nSize, sbyte* lpFileName)
     {
-        uint result = GetPrivateProfileStringA(lpAppName, lpKeyName, lpDefault, lpReturnedString, nSize, lpFileName);
-        return result;
+        return GetPrivateProfileStringA(lpAppName, lpKeyName, lpDefault, lpReturnedString, nSize, lpFileName);
     }
 
     internal static void ReadBoolSetting(MQSetting* self, sbyte* name, bool* value, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool default_value)
@@ -236,26 +209,22 @@ internal unsafe partial class Module1
 
     internal static std.StringBuffer* ConstructFromPointer(std.StringBuffer* self, sbyte* _Ptr)
     {
-        std.StringBuffer* result = cbx(self, _Ptr);
-        return result;
+        return cbx(self, _Ptr);
     }
 
     internal static double atanl(double _X)
     {
-        double result = esx(_X);
-        return result;
+        return esx(_X);
     }
 
     internal static float abs(float _X)
     {
-        float result = fabsf(_X);
-        return result;
+        return fabsf(_X);
     }
 
     internal static double atan(double _X)
     {
-        double result = atanl(_X);
-        return result;
+        return atanl(_X);
     }
 
     internal static unsafe std._Iterator_base12* InitIteratorBase(std._Iterator_base12* self)
@@ -286,26 +255,22 @@ internal unsafe partial class Module1
 
     internal static int GetObjectCount(MQ0x.m.prv_impl.m.ij* self, MQCDocument* doc)
     {
-        int result = cdn(doc);
-        return result;
+        return cdn(doc);
     }
 
     internal static MQCObject* GetObjectAt(MQ0x.m.prv_impl.m.ii* self, MQCDocument* doc, int index)
     {
-        MQCObject* result = cdo(doc, index);
-        return result;
+        return cdo(doc, index);
     }
 
     internal static int GetMaterialCount(MQ0x.m.prv_impl.m.il* self, MQCDocument* doc)
     {
-        int result = cdq(doc);
-        return result;
+        return cdq(doc);
     }
 
     internal static MQCMaterial* GetMaterialAt(MQ0x.m.prv_impl.m.ik* self, MQCDocument* doc, int index)
     {
-        MQCMaterial* result = cdr(doc, index);
-        return result;
+        return cdr(doc, index);
     }
 
     internal static void FormatDocumentName(MQCDocument* doc, sbyte* buffer, int buffer_size, sbyte* base_name)
@@ -339,8 +304,7 @@ internal unsafe partial class Module1
     {
         // Reads the first four bytes of the struct as a float, so it depends on that field staying
         // first.
-        float result = *(float*)self;
-        return result;
+        return *(float*)self;
     }
 
     internal static void DestroyKpIterator(std.kp* self)
@@ -496,8 +460,7 @@ internal unsafe partial class Module1
     internal static bool IsInCoordinateRange(std.ListContainer* self, MQCoordinate* _Ptr)
     {
         // True only when first <= ptr < last. Unused capacity past _Mylast counts as outside.
-        bool result = (uint)self->_Mylast <= (nuint)_Ptr || (uint)self->_Myfirst > (nuint)_Ptr ? false : true;
-        return result;
+        return (uint)self->_Mylast > (nuint)_Ptr && (uint)self->_Myfirst <= (nuint)_Ptr;
     }
 
     internal static void ReserveCoordinates(std.ListContainer* self, uint _Count)
@@ -531,8 +494,7 @@ internal unsafe partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsInUIntRange(std.lp* self, uint* _Ptr)
     {
-        bool result = (uint)self->_Mylast <= (nuint)_Ptr || (uint)self->_Myfirst > (nuint)_Ptr ? false : true;
-        return result;
+        return (uint)self->_Mylast > (nuint)_Ptr && (uint)self->_Myfirst <= (nuint)_Ptr;
     }
 
     internal static void ReserveUInts(std.lp* self, uint _Count)
@@ -601,8 +563,7 @@ internal unsafe partial class Module1
     internal static bool IsTreeEmpty(std.tr1.mi* self)
     {
         // The tree is empty when the head pointer at offset 16 points back to the tree itself.
-        bool result = *(void**)((byte*)self + 16) != self ? false : true;
-        return result;
+        return *(void**)((byte*)self + 16) == self;
     }
 
     internal static void SetTreeHead(std.tr1.mi* self, std.tr1.mr* _Ptr)
@@ -613,8 +574,7 @@ internal unsafe partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsTreeEmptyMj(std.tr1.mj* self)
     {
-        bool result = *(void**)((byte*)self + 16) != self ? false : true;
-        return result;
+        return *(void**)((byte*)self + 16) == self;
     }
 
     internal static void SetTreeHeadMj(std.tr1.mj* self, std.tr1.ms* _Ptr)
@@ -625,8 +585,7 @@ internal unsafe partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsTreeEmptyMk(std.tr1.mk* self)
     {
-        bool result = *(void**)((byte*)self + 16) != self ? false : true;
-        return result;
+        return *(void**)((byte*)self + 16) == self;
     }
 
     internal static void SetTreeHeadMk(std.tr1.mk* self, std.tr1.mt* _Ptr)
@@ -666,8 +625,7 @@ internal unsafe partial class Module1
         // for 1 gives 1.
         if (capacity < _Count)
             capacity = _Count;
-        uint result = capacity;
-        return result;
+        return capacity;
     }
 
     internal static void FreeCoordinates(std.ListAllocator* self, MQCoordinate* _Ptr, uint __unnamed001)
@@ -706,8 +664,7 @@ internal unsafe partial class Module1
         // If half-growth is not enough, or was zeroed near the maximum, the exact request is used.
         if (capacity < _Count)
             capacity = _Count;
-        uint result = capacity;
-        return result;
+        return capacity;
     }
 
     internal static void FreeUInts(std.ma* self, uint* _Ptr, uint __unnamed001)
@@ -724,8 +681,7 @@ internal unsafe partial class Module1
 
     internal static MQCoordinate* AllocateCoordinates(std.ListAllocator* self, uint _Count)
     {
-        MQCoordinate* result = cho(_Count, 0);
-        return result;
+        return cho(_Count, 0);
     }
 
     internal static uint GetAllocatorMaxCoordinates(std.ListAllocator* self)
@@ -737,14 +693,12 @@ internal unsafe partial class Module1
             maxSize = count;
         else
             maxSize = 1;
-        uint result = maxSize;
-        return result;
+        return maxSize;
     }
 
     internal static uint* AllocateUInts(std.ma* self, uint _Count)
     {
-        uint* result = chp(_Count, 0);
-        return result;
+        return chp(_Count, 0);
     }
 
     internal static uint GetAllocatorMaxUInts(std.ma* self)
@@ -756,14 +710,12 @@ internal unsafe partial class Module1
             maxSize = count;
         else
             maxSize = 1;
-        uint result = maxSize;
-        return result;
+        return maxSize;
     }
 
     internal static MQCoordinate* AsCoordinateRef(MQCoordinate* _Val)
     {
-        MQCoordinate* result = _Val;
-        return result;
+        return _Val;
     }
 
     internal static void ConstructCoordinateFromRef(std.ListAllocator* _Alval, MQCoordinate* _Pdest, MQCoordinate* _Src)
@@ -778,8 +730,7 @@ internal unsafe partial class Module1
 
     internal static uint* AsUIntRef(uint* _Val)
     {
-        uint* result = _Val;
-        return result;
+        return _Val;
     }
 
     internal static void ConstructUIntFromRef(std.ma* _Alval, uint* _Pdest, uint* _Src)
@@ -799,8 +750,7 @@ internal unsafe partial class Module1
 
     internal static MQCoordinate* UninitCopyCoordinates(std.ListContainer* self, MQCoordinate* _First, MQCoordinate* _Last, MQCoordinate* _Ptr)
     {
-        MQCoordinate* result = UninitCopyCoordinatesTo(_First, _Last, _Ptr, &self->_Myval2);
-        return result;
+        return UninitCopyCoordinatesTo(_First, _Last, _Ptr, &self->_Myval2);
     }
 
     internal static void DestroyCoordinates(MQCoordinate* _First, MQCoordinate* _Last, std.ListAllocator* _Al)
@@ -811,8 +761,7 @@ internal unsafe partial class Module1
 
     internal static uint* UninitCopyUInts(std.lp* self, uint* _First, uint* _Last, uint* _Ptr)
     {
-        uint* result = UninitCopyUIntsTo(_First, _Last, _Ptr, &self->_Myval2);
-        return result;
+        return UninitCopyUIntsTo(_First, _Last, _Ptr, &self->_Myval2);
     }
 
     internal static void DestroyUInts(uint* _First, uint* _Last, std.ma* _Al)
@@ -937,36 +886,30 @@ internal unsafe partial class Module1
 
     internal static MQCoordinate* AsCoordinateSource(MQCoordinate* _Arg)
     {
-        MQCoordinate* result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal static MQCoordinate* AsCoordinateValue(MQCoordinate* _Arg)
     {
-        MQCoordinate* result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal static uint* AsUIntSource(uint* _Arg)
     {
-        uint* result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal static uint* AsUIntValue(uint* _Arg)
     {
-        uint* result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal static MQCoordinate* UninitCopyCoordinatesTo(MQCoordinate* _First, MQCoordinate* _Last, MQCoordinate* _Dest, std.ListAllocator* _Al)
     {
-        MQCoordinate* result;
         // The tag is always default-constructed; it only selects the non-scalar copy overload of
         // cjj.
         std._Nonscalar_ptr_iterator_tag tag = GetCoordinateIteratorTag(_First, _Dest);
-        result = cjj(_First, _Last, _Dest, _Al, GetNullCoordinate(_First), tag);
-        return result;
+        return cjj(_First, _Last, _Dest, _Al, GetNullCoordinate(_First), tag);
     }
 
     internal static std._Nonscalar_ptr_iterator_tag GetCoordinateIteratorTag(MQCoordinate* first, MQCoordinate* second)
@@ -985,10 +928,8 @@ internal unsafe partial class Module1
 
     internal static uint* UninitCopyUIntsTo(uint* _First, uint* _Last, uint* _Dest, std.ma* _Al)
     {
-        uint* result;
         std._Scalar_ptr_iterator_tag tag = GetUIntIteratorTag(_First, _Dest);
-        result = cjm(_First, _Last, _Dest, _Al, GetNullUintPointer(_First), tag);
-        return result;
+        return cjm(_First, _Last, _Dest, _Al, GetNullUintPointer(_First), tag);
     }
 
     internal static std._Scalar_ptr_iterator_tag GetUIntIteratorTag(uint* first, uint* second)
