@@ -15,16 +15,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AreBytesEqual(sbyte* _Left, sbyte* _Right)
     {
-        bool result;
-        if (*_Left == *_Right)
-        {
-            result = true;
-        }
-        else
-        {
-            result = false;
-        }
-        return result;
+        return *_Left == *_Right;
     }
     internal static unsafe sbyte ToSByte(int* _Meta)
     {
@@ -37,16 +28,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AreIntsEqual(int* _Left, int* _Right)
     {
-        bool result;
-        if (*_Left == *_Right)
-        {
-            result = true;
-        }
-        else
-        {
-            result = false;
-        }
-        return result;
+        return *_Left == *_Right;
     }
     /// <summary>
     /// Maps a value equal to EofValue to something that differs from it. Because EofValue is -1,
@@ -77,8 +59,7 @@ internal partial class Module1
     }
     internal static int EofValue()
     {
-        int result = -1;
-        return result;
+        return -1;
     }
     internal static float floorf(float _X)
     {
@@ -86,8 +67,7 @@ internal partial class Module1
     }
     internal static float floor(float _X)
     {
-        float result = Module1.floorf(_X);
-        return result;
+        return Module1.floorf(_X);
     }
     internal static unsafe void Discard(sbyte* e)
     {
@@ -216,17 +196,7 @@ internal partial class Module1
     {
         // Uses the same byte/bit split as SetBitmapBit and reads an unsigned byte, so bit 7 tests
         // correctly.
-        bool flag = (*(byte*) (((byte*)e) + (_Ch >> 3)) & (int)(1 << (int)(_Ch & 7))) != 0;
-        bool result;
-        if (flag)
-        {
-            result = true;
-        }
-        else
-        {
-            result = false;
-        }
-        return result;
+        return (*(byte*) (((byte*)e) + (_Ch >> 3)) & (int)(1 << (int)(_Ch & 7))) != 0;
     }
     internal static unsafe void DestroyRootNode(std.tr1._Root_node* e)
     {
@@ -274,23 +244,19 @@ internal partial class Module1
     }
     internal static unsafe int GetObjectCount(MQ0x.k.prv_impl.k.DocumentObjectReader* e, MQCDocument* doc)
     {
-        int result = Module1.cdn(doc);
-        return result;
+        return Module1.cdn(doc);
     }
     internal static unsafe MQCObject* GetObjectAt(MQ0x.k.prv_impl.k.DocumentObjectAccessor* e, MQCDocument* doc, int index)
     {
-        MQCObject* result = Module1.cdo(doc, index);
-        return result;
+        return Module1.cdo(doc, index);
     }
     internal static unsafe int GetMaterialCount(MQ0x.k.prv_impl.k.DocumentMaterialCounter* e, MQCDocument* doc)
     {
-        int result = Module1.cdq(doc);
-        return result;
+        return Module1.cdq(doc);
     }
     internal static unsafe MQCMaterial* GetMaterialAt(MQ0x.k.prv_impl.k.DocumentMaterialAccessor* e, MQCDocument* doc, int index)
     {
-        MQCMaterial* result = Module1.cdr(doc, index);
-        return result;
+        return Module1.cdr(doc, index);
     }
     internal static unsafe void FillDocumentBuffer(MQCDocument* doc, sbyte* buffer, int buffer_size, sbyte* base_name)
     {
@@ -302,21 +268,18 @@ internal partial class Module1
     }
     internal static unsafe int FindObjectIndexById(MQCDocument* doc, uint id)
     {
-        int result = Module1.drx(doc, id);
-        return result;
+        return Module1.drx(doc, id);
     }
     internal static string FormatExceptionChain(Exception ex, string indentUnit)
     {
-        string result = Module1.FormatExceptionDetails(ex, indentUnit, 0);
-        return result;
+        return Module1.FormatExceptionDetails(ex, indentUnit, 0);
     }
     /// <summary>
     /// Formats from depth 0 and uses one tab for each nesting level.
     /// </summary>
     internal static string FormatException(Exception ex)
     {
-        string result = Module1.FormatExceptionChain(ex, "\t");
-        return result;
+        return Module1.FormatExceptionChain(ex, "\t");
     }
     /// <summary>
     /// Returns a new list even when doc is null, so callers get an empty list and never null. Ids
@@ -435,8 +398,7 @@ internal partial class Module1
     /// </summary>
     internal static System.Drawing.Color ColorFromPackedRgb(uint vc)
     {
-        System.Drawing.Color result = System.Drawing.Color.FromArgb((int) ((vc & 4278190080U) >> 24), (int)vc & 255, ((int)vc & (int) ushort.MaxValue) >> 8, ((int)vc & 16711680) >> 16);
-        return result;
+        return System.Drawing.Color.FromArgb((int) ((vc & 4278190080U) >> 24), (int)vc & 255, ((int)vc & (int) ushort.MaxValue) >> 8, ((int)vc & 16711680) >> 16);
     }
     /// <summary>
     /// Bit 0 of f decides whether the memory is freed after dmy runs. Without it, only the contents
@@ -474,8 +436,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int CompareStrings(std.StringBuffer* e, std.StringBuffer* _Right)
     {
-        int result = Module1.dfd(e, 0U, (uint) (*(int*)(((byte*)e) + 20)), Module1.cca(_Right), Module1.cby(_Right));
-        return result;
+        return Module1.dfd(e, 0U, (uint) (*(int*)(((byte*)e) + 20)), Module1.cca(_Right), Module1.cby(_Right));
     }
     /// <summary>
     /// Returns end minus begin in bytes. Since IntVector elements are bytes, this is also the
@@ -492,17 +453,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsNotEqualIterator(std.NativeResource* e, std.NativeResource* _Right)
     {
-        bool flag = !Module1.dot(e, _Right);
-        bool result;
-        if (flag)
-        {
-            result = true;
-        }
-        else
-        {
-            result = false;
-        }
-        return result;
+        return !Module1.dot(e, _Right);
     }
     /// <summary>
     /// Treats the three floats at offsets 0, 4 and 8 as red, green and blue. Writes hue, saturation
@@ -560,8 +511,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsAboveDefaultThreshold(MQ0x.HsvColor* e)
     {
-        bool result = Module1.IsAboveThreshold(e, Module1.eni());
-        return result;
+        return Module1.IsAboveThreshold(e, Module1.eni());
     }
     internal static unsafe void DisposeStringStream(std.StringStream* e)
     {
@@ -708,17 +658,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsAboveThreshold(MQ0x.HsvColor* e, float threshold)
     {
-        bool flag = threshold < *(float*)(((byte*)e) + 4);
-        bool result;
-        if (flag)
-        {
-            result = true;
-        }
-        else
-        {
-            result = false;
-        }
-        return result;
+        return threshold < *(float*)(((byte*)e) + 4);
     }
     /// <summary>
     /// Keeps only the fractional part of the hue, so 1.25 becomes 0.25 and -0.25 becomes 0.75.
@@ -765,17 +705,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsNotEqualString(std.StringIterator* e, std.StringIterator* _Right)
     {
-        bool flag = !Module1.IsEqualStringPosition(e, _Right);
-        bool result;
-        if (flag)
-        {
-            result = true;
-        }
-        else
-        {
-            result = false;
-        }
-        return result;
+        return !Module1.IsEqualStringPosition(e, _Right);
     }
     internal static unsafe uint GetCapacityUsed(std.IntVector* e)
     {
@@ -851,8 +781,7 @@ internal partial class Module1
     }
     internal static unsafe std.abf._Node* AllocateNodes(std.ListNodeAllocator* e, uint _Count)
     {
-        std.abf._Node* result = Module1.dtc(_Count, null);
-        return result;
+        return Module1.dtc(_Count, null);
     }
     internal static unsafe std.NativeResource* AssignIteratorWithNodes(std.NativeResource* e, std.abf._Node* _Pnode, std.ListHeader* _Plist)
     {
@@ -919,17 +848,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsNotEqualStreamBuf(std.StringStreamBuf* e, std.StringStreamBuf* _Right)
     {
-        bool flag = !Module1.IsEqualStreamBuf(e, _Right);
-        bool result;
-        if (flag)
-        {
-            result = true;
-        }
-        else
-        {
-            result = false;
-        }
-        return result;
+        return !Module1.IsEqualStreamBuf(e, _Right);
     }
     /// <summary>
     /// After dre runs on both iterators, orders them by the 32-bit position at offset 8, compared
@@ -939,16 +858,7 @@ internal partial class Module1
     internal static unsafe bool IsLessStreamBuf(std.StringStreamBuf* e, std.StringStreamBuf* _Right)
     {
         Module1.dre(e, _Right);
-        bool result;
-        if ((uint)(*(uint*)(((byte*)e) + 8)) < (uint)(*(uint*)(((byte*)_Right) + 8)))
-        {
-            result = true;
-        }
-        else
-        {
-            result = false;
-        }
-        return result;
+        return (uint)(*(uint*)(((byte*)e) + 8)) < (uint)(*(uint*)(((byte*)_Right) + 8));
     }
     internal static unsafe std.WstringBuffer* ConstructWstringFromCoordinate(std.WstringBuffer* e, MQCoordinate* _Parg, std._Container_base12* _Pvector)
     {
@@ -963,32 +873,13 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsNotEqualWstring(std.WstringStreamBuf* e, std.WstringStreamBuf* _Right)
     {
-        bool flag = !Module1.IsEqualWstringBuf(e, _Right);
-        bool result;
-        if (flag)
-        {
-            result = true;
-        }
-        else
-        {
-            result = false;
-        }
-        return result;
+        return !Module1.IsEqualWstringBuf(e, _Right);
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsLessWstring(std.WstringStreamBuf* e, std.WstringStreamBuf* _Right)
     {
         Module1.drh(e, _Right);
-        bool result;
-        if ((uint)(*(uint*)(((byte*)e) + 8)) < (uint)(*(uint*)(((byte*)_Right) + 8)))
-        {
-            result = true;
-        }
-        else
-        {
-            result = false;
-        }
-        return result;
+        return (uint)(*(uint*)(((byte*)e) + 8)) < (uint)(*(uint*)(((byte*)_Right) + 8));
     }
     internal static unsafe std.WstreamBuffer* ConstructWstreamFromArg(std.WstreamBuffer* e, uint* _Parg, std._Container_base12* _Pvector)
     {
@@ -1003,32 +894,13 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsNotEqualWstreamBuf(std.WstreamStreamBuf* e, std.WstreamStreamBuf* _Right)
     {
-        bool flag = !Module1.IsEqualWstreamBuf(e, _Right);
-        bool result;
-        if (flag)
-        {
-            result = true;
-        }
-        else
-        {
-            result = false;
-        }
-        return result;
+        return !Module1.IsEqualWstreamBuf(e, _Right);
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsLessWstreamBuf(std.WstreamStreamBuf* e, std.WstreamStreamBuf* _Right)
     {
         Module1.drk(e, _Right);
-        bool result;
-        if ((uint)(*(uint*)(((byte*)e) + 8)) < (uint)(*(uint*)(((byte*)_Right) + 8)))
-        {
-            result = true;
-        }
-        else
-        {
-            result = false;
-        }
-        return result;
+        return (uint)(*(uint*)(((byte*)e) + 8)) < (uint)(*(uint*)(((byte*)_Right) + 8));
     }
     internal static unsafe std.EeIterator* ResetEeIterator(std.EeIterator* e)
     {
@@ -1048,17 +920,7 @@ internal partial class Module1
     internal static unsafe bool IsEqualStringPosition(std.StringIterator* e, std.StringIterator* _Right)
     {
         Module1.drl(e, _Right);
-        bool flag = *(int*)(((byte*)e) + 8) == *(int*)(((byte*)_Right) + 8);
-        bool result;
-        if (flag)
-        {
-            result = true;
-        }
-        else
-        {
-            result = false;
-        }
-        return result;
+        return *(int*)(((byte*)e) + 8) == *(int*)(((byte*)_Right) + 8);
     }
     internal static unsafe uint GetTreeSize(std.TreeContainer* e)
     {
@@ -1066,8 +928,7 @@ internal partial class Module1
     }
     internal static unsafe uint* AllocateWords(std.WordAllocator* e, uint _Count)
     {
-        uint* result = Module1.dtf(_Count, null);
-        return result;
+        return Module1.dtf(_Count, null);
     }
     internal static unsafe uint GetMaxWordCount(std.WordAllocator* e)
     {
@@ -1080,49 +941,19 @@ internal partial class Module1
     internal static unsafe bool IsEqualStreamBuf(std.StringStreamBuf* e, std.StringStreamBuf* _Right)
     {
         Module1.dre(e, _Right);
-        bool flag = *(int*)(((byte*)e) + 8) == *(int*)(((byte*)_Right) + 8);
-        bool result;
-        if (flag)
-        {
-            result = true;
-        }
-        else
-        {
-            result = false;
-        }
-        return result;
+        return *(int*)(((byte*)e) + 8) == *(int*)(((byte*)_Right) + 8);
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsEqualWstringBuf(std.WstringStreamBuf* e, std.WstringStreamBuf* _Right)
     {
         Module1.drh(e, _Right);
-        bool flag = *(int*)(((byte*)e) + 8) == *(int*)(((byte*)_Right) + 8);
-        bool result;
-        if (flag)
-        {
-            result = true;
-        }
-        else
-        {
-            result = false;
-        }
-        return result;
+        return *(int*)(((byte*)e) + 8) == *(int*)(((byte*)_Right) + 8);
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsEqualWstreamBuf(std.WstreamStreamBuf* e, std.WstreamStreamBuf* _Right)
     {
         Module1.drk(e, _Right);
-        bool flag = *(int*)(((byte*)e) + 8) == *(int*)(((byte*)_Right) + 8);
-        bool result;
-        if (flag)
-        {
-            result = true;
-        }
-        else
-        {
-            result = false;
-        }
-        return result;
+        return *(int*)(((byte*)e) + 8) == *(int*)(((byte*)_Right) + 8);
     }
     internal static unsafe std.IteratorBase* ResetIteratorBase(std.IteratorBase* e)
     {

@@ -7,23 +7,19 @@ internal partial class Module1
     #region Document access
     internal static unsafe int GetDocumentCount(MQ0x.j.prv_impl.j.rx* obj, MQCDocument* doc)
     {
-        int result = cdn(doc);
-        return result;
+        return cdn(doc);
     }
     internal static unsafe MQCObject* GetDocumentObject(MQ0x.j.prv_impl.j.rw* obj, MQCDocument* doc, int index)
     {
-        MQCObject* result = cdo(doc, index);
-        return result;
+        return cdo(doc, index);
     }
     internal static unsafe int GetDocumentMaterialCount(MQ0x.j.prv_impl.j.rz* obj, MQCDocument* doc)
     {
-        int result = cdq(doc);
-        return result;
+        return cdq(doc);
     }
     internal static unsafe MQCMaterial* GetDocumentMaterial(MQ0x.j.prv_impl.j.ry* obj, MQCDocument* doc, int index)
     {
-        MQCMaterial* result = cdr(doc, index);
-        return result;
+        return cdr(doc, index);
     }
     internal static unsafe void WriteDocumentPath(MQCDocument* doc, sbyte* buffer, int buffer_size, sbyte* base_name)
     {
@@ -43,8 +39,7 @@ internal partial class Module1
 
     internal static float RoundUpValue(float src)
     {
-        float result = (float)Math.Ceiling(src);
-        return result;
+        return (float)Math.Ceiling(src);
     }
 
     #region Plugin release

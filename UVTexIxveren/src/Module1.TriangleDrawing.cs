@@ -7,13 +7,11 @@ unsafe internal partial class Module1
 {
 	internal static unsafe int HitTest(MQCLI.Plugins.ss* self, MQCScene* scene, tagPOINT p, MQCommandPlugin.HIT_TEST_PARAM* param)
 	{
-		int result = BaseHitTest((MQCommandPlugin*)self, scene, p, param) ? 1 : 0;
-		return result;
+		return BaseHitTest((MQCommandPlugin*)self, scene, p, param) ? 1 : 0;
 	}
 	internal static unsafe HICON__* GetCursor(MQCLI.Plugins.ss* self, MQCommandPlugin.MQCURSOR_TYPE cursor_type)
 	{
-		HICON__* result = BaseGetCursor((MQCommandPlugin*)self, cursor_type);
-		return result;
+		return BaseGetCursor((MQCommandPlugin*)self, cursor_type);
 	}
 	internal static unsafe void SetCursor(MQCLI.Plugins.ss* self, HICON__* cursor)
 	{
@@ -25,14 +23,12 @@ unsafe internal partial class Module1
 	}
 	internal static unsafe int Initialize(MQCLI.Plugins.ss* self)
 	{
-		int result = MQCLI.Plugins.PluginMainHolder.Initialize();
-		return result;
+		return MQCLI.Plugins.PluginMainHolder.Initialize();
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool ExecuteCallback(MQCLI.Plugins.ss* self, MQCDocument* doc, void* option)
 	{
-		bool result = MQCLI.Plugins.PluginMainHolder.ExecuteCallback(doc, option);
-		return result;
+		return MQCLI.Plugins.PluginMainHolder.ExecuteCallback(doc, option);
 	}
 	internal static unsafe void Exit(MQCLI.Plugins.ss* self)
 	{
@@ -40,13 +36,11 @@ unsafe internal partial class Module1
 	}
 	internal static unsafe int Activate(MQCLI.Plugins.ss* self, MQCDocument* doc, int flag)
 	{
-		int result = MQCLI.Plugins.PluginMainHolder.Activate(doc, flag);
-		return result;
+		return MQCLI.Plugins.PluginMainHolder.Activate(doc, flag);
 	}
 	internal static unsafe int IsActivated(MQCLI.Plugins.ss* self, MQCDocument* doc)
 	{
-		int result = MQCLI.Plugins.PluginMainHolder.IsActivated(doc);
-		return result;
+		return MQCLI.Plugins.PluginMainHolder.IsActivated(doc);
 	}
 	internal static unsafe void OnMinimize(MQCLI.Plugins.ss* self, MQCDocument* doc, int flag)
 	{
@@ -54,8 +48,7 @@ unsafe internal partial class Module1
 	}
 	internal static unsafe int OnReceiveUserMessage(MQCLI.Plugins.ss* self, MQCDocument* doc, uint src_product, uint src_id, sbyte* description, void* message)
 	{
-		int result = MQCLI.Plugins.PluginMainHolder.OnReceiveUserMessage(doc, src_product, src_id, description, message);
-		return result;
+		return MQCLI.Plugins.PluginMainHolder.OnReceiveUserMessage(doc, src_product, src_id, description, message);
 	}
 	internal static unsafe void OnDraw(MQCLI.Plugins.ss* self, MQCDocument* doc, MQCScene* scene, int width, int height)
 	{
@@ -75,13 +68,11 @@ unsafe internal partial class Module1
 	}
 	internal static unsafe int OnUndo(MQCLI.Plugins.ss* self, MQCDocument* doc, int undo_state)
 	{
-		int result = MQCLI.Plugins.PluginMainHolder.OnUndo(doc, undo_state);
-		return result;
+		return MQCLI.Plugins.PluginMainHolder.OnUndo(doc, undo_state);
 	}
 	internal static unsafe int OnRedo(MQCLI.Plugins.ss* self, MQCDocument* doc, int redo_state)
 	{
-		int result = MQCLI.Plugins.PluginMainHolder.OnRedo(doc, redo_state);
-		return result;
+		return MQCLI.Plugins.PluginMainHolder.OnRedo(doc, redo_state);
 	}
 	internal static unsafe void OnUpdateUndo(MQCLI.Plugins.ss* self, MQCDocument* doc, int undo_state, int undo_size)
 	{
@@ -113,18 +104,15 @@ unsafe internal partial class Module1
 	}
 	internal static unsafe MQBasePlugin* ToBasePlugin(MQ0x.sp* self)
 	{
-		MQBasePlugin* result = (MQBasePlugin*)self;
-		return result;
+		return (MQBasePlugin*)self;
 	}
 	internal static unsafe MQBasePlugin* ToBasePluginAlt(MQ0x.sr* self)
 	{
-		MQBasePlugin* result = (MQBasePlugin*)self;
-		return result;
+		return (MQBasePlugin*)self;
 	}
 	internal static unsafe uint ReadStateValue(MQ0x.st* self)
 	{
-		uint result = (uint)(*(int*)self);
-		return result;
+		return (uint)(*(int*)self);
 	}
 	internal static void DrawBorderedTriangle(global::System.Drawing.Graphics g, global::System.Drawing.Point[] points, global::System.Drawing.Color[] colors, float border_radius, [MarshalAs(UnmanagedType.U1)] bool isExcludeInside)
 	{
@@ -462,16 +450,14 @@ unsafe internal partial class Module1
 	internal static unsafe MQ0x.st* WriteStateValue(MQ0x.st* self, uint seed)
 	{
 		*(int*)self = (int)seed;
-		MQ0x.st* result = self;
-		return result;
+		return self;
 	}
 	internal static unsafe uint GetElementCount(std.sw* self)
 	{
 		// The layout is treated as first, last and end pointers at offsets 4, 8 and 12, with
 		// 16-byte elements. The byte span shifted right by 4 gives an element count; for example,
 		// a span of 48 bytes gives 3.
-		uint result = (uint)(*(int*)((nint)self + 8) - *(int*)((nint)self + 4) >> 4);
-		return result;
+		return (uint)(*(int*)((nint)self + 8) - *(int*)((nint)self + 4) >> 4);
 	}
 	internal static unsafe void ClearElements(std.sw* self)
 	{
@@ -493,14 +479,12 @@ unsafe internal partial class Module1
 	}
 	internal static unsafe std.sx* GetAllocatorSelf(std.sx* self)
 	{
-		std.sx* result = self;
-		return result;
+		return self;
 	}
 	[SpecialName]
 	internal static unsafe std.sx* AssignAllocator(std.sx* self, std.sx* other)
 	{
-		std.sx* result = self;
-		return result;
+		return self;
 	}
 	internal static unsafe void ReleaseVectorBase(std.tc* self)
 	{
@@ -514,8 +498,7 @@ unsafe internal partial class Module1
 	internal static unsafe std.te* AssignIterator(std.te* self, std.te* other)
 	{
 		AssignIteratorBase((std._Iterator_base12*)self, (std._Iterator_base12*)other);
-		std.te* result = self;
-		return result;
+		return self;
 	}
 	internal static unsafe void ReleaseIterator(std.te* self)
 	{
@@ -552,24 +535,20 @@ unsafe internal partial class Module1
 	internal static unsafe std.tc* AssignVector(std.tc* self, std.tc* other)
 	{
 		AssignConstIterator((std.td*)self, (std.td*)other);
-		std.tc* result = self;
-		return result;
+		return self;
 	}
 	internal static unsafe uint GetCapacity(std.sw* self)
 	{
-		uint result = (uint)(*(int*)((nint)self + 12) - *(int*)((nint)self + 4) >> 4);
-		return result;
+		return (uint)(*(int*)((nint)self + 12) - *(int*)((nint)self + 4) >> 4);
 	}
 	internal static unsafe uint GetMaxSize(std.sw* self)
 	{
-		uint result = MaxAllocationSize((std.sx*)((nint)self + 16));
-		return result;
+		return MaxAllocationSize((std.sx*)((nint)self + 16));
 	}
 	internal static unsafe uint GrowCapacity(std.sw* self, uint _Count)
 	{
 		uint capacity;
 		int grown;
-		uint result;
 		capacity = GetCapacity(self);
 		// Capacity grows by half, so 10 becomes 15. If adding that half would go past the maximum
 		// size, grown is set to 0 and the requested count is used instead.
@@ -588,62 +567,36 @@ unsafe internal partial class Module1
 		{
 			capacity = _Count;
 		}
-		result = capacity;
-		return result;
+		return capacity;
 	}
 	[SpecialName]
 	internal static unsafe std.tc* CopyVector(std.tc* self, MQCLI.FillTriangleLineFillInfo* _Parg, std._Container_base12* _Pvector)
 	{
 		InitConstIterator((std.td*)self, _Parg, _Pvector);
-		std.tc* result = self;
-		return result;
+		return self;
 	}
 	internal static unsafe std.tc* AdvanceVector(std.tc* self, int _Off)
 	{
 		AdvanceConstIterator((std.td*)self, _Off);
-		std.tc* result = self;
-		return result;
+		return self;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool NotEqualIterator(std.td* self, std.td* _Right)
 	{
-		bool result;
-		int flag;
-		if (!EqualIterator(self, _Right))
-		{
-			flag = 1;
-		}
-		else
-		{
-			flag = 0;
-		}
-		result = flag != 0;
-		return result;
+		return !EqualIterator(self, _Right);
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool LessThanIterator(std.td* self, std.td* _Right)
 	{
-		bool result;
-		int flag;
 		CheckIteratorCompatibility(self, _Right);
 		// The ordering compares the pointer stored at offset 8 as unsigned, so it follows the
 		// element order in memory. The compatibility check runs first, so iterators from different
 		// containers are rejected before they are compared.
-		if ((uint)(*(int*)((nint)self + 8)) < (uint)(*(int*)((nint)_Right + 8)))
-		{
-			flag = 1;
-		}
-		else
-		{
-			flag = 0;
-		}
-		result = flag != 0;
-		return result;
+		return (uint)(*(int*)((nint)self + 8)) < (uint)(*(int*)((nint)_Right + 8));
 	}
 	internal static unsafe MQCLI.FillTriangleLineFillInfo* AllocateArray(std.sx* self, uint _Count)
 	{
-		MQCLI.FillTriangleLineFillInfo* result = AllocateFillInfoArray(_Count, 0);
-		return result;
+		return AllocateFillInfoArray(_Count, 0);
 	}
 	internal static unsafe uint MaxAllocationSize(std.sx* self)
 	{
@@ -659,38 +612,24 @@ unsafe internal partial class Module1
 		{
 			limit = 1u;
 		}
-		uint result = limit;
-		return result;
+		return limit;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool EqualIterator(std.td* self, std.td* _Right)
 	{
-		bool result;
-		int flag;
 		CheckIteratorCompatibility(self, _Right);
 		// Equality compares only the element pointer at offset 8, once both iterators have passed
 		// the compatibility check.
-		if (*(int*)((nint)self + 8) == *(int*)((nint)_Right + 8))
-		{
-			flag = 1;
-		}
-		else
-		{
-			flag = 0;
-		}
-		result = flag != 0;
-		return result;
+		return *(int*)((nint)self + 8) == *(int*)((nint)_Right + 8);
 	}
 	internal static unsafe std.te* InitIterator(std.te* self)
 	{
 		InitIteratorBase((std._Iterator_base12*)self);
-		std.te* result = self;
-		return result;
+		return self;
 	}
 	internal static int IdentityInt(int src)
 	{
-		int result = src;
-		return result;
+		return src;
 	}
 	internal static unsafe void FillUninitialized(MQCLI.FillTriangleLineFillInfo* _First, uint _Count, MQCLI.FillTriangleLineFillInfo* _Pval, std.sx* _Al)
 	{
@@ -699,15 +638,12 @@ unsafe internal partial class Module1
 	}
 	internal static unsafe std.eh* InitExceptionHolder(std.eh* self, std.sx* allocator)
 	{
-		std.eh* result = self;
-		return result;
+		return self;
 	}
 	internal static unsafe MQCLI.FillTriangleLineFillInfo* CopyRange(MQCLI.FillTriangleLineFillInfo* _First, MQCLI.FillTriangleLineFillInfo* _Last, MQCLI.FillTriangleLineFillInfo* _Dest)
 	{
-		MQCLI.FillTriangleLineFillInfo* result;
 		std._Nonscalar_ptr_iterator_tag tag = MakeIteratorTag(_First, _Dest);
-		result = CopyRangeTagged(_First, _Last, _Dest, tag);
-		return result;
+		return CopyRangeTagged(_First, _Last, _Dest, tag);
 	}
 	internal static unsafe void DestroyElements(MQCLI.FillTriangleLineFillInfo* _First, MQCLI.FillTriangleLineFillInfo* _Last, std.sx* _Al)
 	{
@@ -716,20 +652,16 @@ unsafe internal partial class Module1
 	}
 	internal static unsafe MQCLI.FillTriangleLineFillInfo* UninitializedCopyRange(std.sw* self, MQCLI.FillTriangleLineFillInfo* _First, MQCLI.FillTriangleLineFillInfo* _Last, MQCLI.FillTriangleLineFillInfo* _Ptr)
 	{
-		MQCLI.FillTriangleLineFillInfo* result = UninitializedCopyWithAllocator(_First, _Last, _Ptr, (std.sx*)((nint)self + 16));
-		return result;
+		return UninitializedCopyWithAllocator(_First, _Last, _Ptr, (std.sx*)((nint)self + 16));
 	}
 	internal static unsafe MQCLI.FillTriangleLineFillInfo* NullIterator(MQCLI.FillTriangleLineFillInfo* item)
 	{
-		MQCLI.FillTriangleLineFillInfo* result = null;
-		return result;
+		return null;
 	}
 	internal static unsafe std._Nonscalar_ptr_iterator_tag MakeIteratorTag(MQCLI.FillTriangleLineFillInfo* first, MQCLI.FillTriangleLineFillInfo* second)
 	{
-		std._Nonscalar_ptr_iterator_tag result;
 		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-		result = tag;
-		return result;
+		return tag;
 	}
 	internal static unsafe void DestroyElementsTagged(MQCLI.FillTriangleLineFillInfo* _First, MQCLI.FillTriangleLineFillInfo* _Last, std.sx* _Al, std._Nonscalar_ptr_iterator_tag _Unused)
 	{
@@ -743,105 +675,82 @@ unsafe internal partial class Module1
 	}
 	internal static unsafe MQCLI.FillTriangleLineFillInfo* UninitializedCopyWithAllocator(MQCLI.FillTriangleLineFillInfo* _First, MQCLI.FillTriangleLineFillInfo* _Last, MQCLI.FillTriangleLineFillInfo* _Dest, std.sx* _Al)
 	{
-		MQCLI.FillTriangleLineFillInfo* result;
 		std._Nonscalar_ptr_iterator_tag tag = MakeIteratorTag(_First, _Dest);
-		result = UninitializedCopyTagged(_First, _Last, _Dest, _Al, NullIterator(_First), tag);
-		return result;
+		return UninitializedCopyTagged(_First, _Last, _Dest, _Al, NullIterator(_First), tag);
 	}
 	internal static unsafe void* GetPointerValue(std.tr1.tp* self)
 	{
 		// The managed pointer sits 4 bytes into the shared-pointer object, and its address is
 		// returned as the value.
-		MQ0x.j.prv_impl.j.rx* pointer = GetRxPointer((std.tr1.tu*)((nint)self + 4));
-		void* result = (void*)pointer;
-		return result;
+		return GetRxPointer((std.tr1.tu*)((nint)self + 4));
 	}
 	internal static unsafe std.tj* GetTjAllocator(std.tj* self)
 	{
-		std.tj* result = self;
-		return result;
+		return self;
 	}
 	[SpecialName]
 	internal static unsafe std.tj* AssignTjAllocator(std.tj* self, std.tj* other)
 	{
-		std.tj* result = self;
-		return result;
+		return self;
 	}
 	internal static unsafe std.tr1.tp* AllocateTr1Pointer(std.tj* self, uint _Count)
 	{
-		std.tr1.tp* result = AllocateTpArray(_Count, 0);
-		return result;
+		return AllocateTpArray(_Count, 0);
 	}
 	internal static unsafe void* GetTr1Value(std.tr1.tq* self)
 	{
-		MQ0x.j.prv_impl.j.rw* pointer = GetRwPointer((std.tr1.tw*)((nint)self + 4));
-		void* result = (void*)pointer;
-		return result;
+		return GetRwPointer((std.tr1.tw*)((nint)self + 4));
 	}
 	internal static unsafe std.tk* GetTkAllocator(std.tk* self)
 	{
-		std.tk* result = self;
-		return result;
+		return self;
 	}
 	[SpecialName]
 	internal static unsafe std.tk* AssignTkAllocator(std.tk* self, std.tk* other)
 	{
-		std.tk* result = self;
-		return result;
+		return self;
 	}
 	internal static unsafe std.tr1.tq* AllocateTkBuffer(std.tk* self, uint _Count)
 	{
-		std.tr1.tq* result = AllocateTqArray(_Count, 0);
-		return result;
+		return AllocateTqArray(_Count, 0);
 	}
 	internal static unsafe void* GetTrValue(std.tr1.tr* self)
 	{
-		MQ0x.j.prv_impl.j.rz* pointer = GetRzPointer((std.tr1.ty*)((nint)self + 4));
-		void* result = (void*)pointer;
-		return result;
+		return GetRzPointer((std.tr1.ty*)((nint)self + 4));
 	}
 	internal static unsafe std.tl* GetTlAllocator(std.tl* self)
 	{
-		std.tl* result = self;
-		return result;
+		return self;
 	}
 	[SpecialName]
 	internal static unsafe std.tl* AssignTlAllocator(std.tl* self, std.tl* other)
 	{
-		std.tl* result = self;
-		return result;
+		return self;
 	}
 	internal static unsafe std.tr1.tr* AllocateTlBuffer(std.tl* self, uint _Count)
 	{
-		std.tr1.tr* result = AllocateTrArray(_Count, 0);
-		return result;
+		return AllocateTrArray(_Count, 0);
 	}
 	internal static unsafe void* GetTsValue(std.tr1.ts* self)
 	{
-		MQ0x.j.prv_impl.j.ry* pointer = GetRyPointer((std.tr1.ua*)((nint)self + 4));
-		void* result = (void*)pointer;
-		return result;
+		return GetRyPointer((std.tr1.ua*)((nint)self + 4));
 	}
 	internal static unsafe std.tn* GetTnAllocator(std.tn* self)
 	{
-		std.tn* result = self;
-		return result;
+		return self;
 	}
 	[SpecialName]
 	internal static unsafe std.tn* AssignTnAllocator(std.tn* self, std.tn* other)
 	{
-		std.tn* result = self;
-		return result;
+		return self;
 	}
 	internal static unsafe std.tr1.ts* AllocateTnBuffer(std.tn* self, uint _Count)
 	{
-		std.tr1.ts* result = AllocateTsArray(_Count, 0);
-		return result;
+		return AllocateTsArray(_Count, 0);
 	}
 	internal static unsafe MQ0x.j.prv_impl.j.rx* GetRxPointer(std.tr1.tu* self)
 	{
-		MQ0x.j.prv_impl.j.rx* result = (MQ0x.j.prv_impl.j.rx*)self;
-		return result;
+		return (MQ0x.j.prv_impl.j.rx*)self;
 	}
 	internal static unsafe void FreeTpBuffer(std.tj* self, std.tr1.tp* _Ptr, uint _Count)
 	{
@@ -849,8 +758,7 @@ unsafe internal partial class Module1
 	}
 	internal static unsafe MQ0x.j.prv_impl.j.rw* GetRwPointer(std.tr1.tw* self)
 	{
-		MQ0x.j.prv_impl.j.rw* result = (MQ0x.j.prv_impl.j.rw*)self;
-		return result;
+		return (MQ0x.j.prv_impl.j.rw*)self;
 	}
 	internal static unsafe void FreeTqBuffer(std.tk* self, std.tr1.tq* _Ptr, uint _Count)
 	{
@@ -858,8 +766,7 @@ unsafe internal partial class Module1
 	}
 	internal static unsafe MQ0x.j.prv_impl.j.rz* GetRzPointer(std.tr1.ty* self)
 	{
-		MQ0x.j.prv_impl.j.rz* result = (MQ0x.j.prv_impl.j.rz*)self;
-		return result;
+		return (MQ0x.j.prv_impl.j.rz*)self;
 	}
 	internal static unsafe void FreeTrBuffer(std.tl* self, std.tr1.tr* _Ptr, uint _Count)
 	{
@@ -867,8 +774,7 @@ unsafe internal partial class Module1
 	}
 	internal static unsafe MQ0x.j.prv_impl.j.ry* GetRyPointer(std.tr1.ua* self)
 	{
-		MQ0x.j.prv_impl.j.ry* result = (MQ0x.j.prv_impl.j.ry*)self;
-		return result;
+		return (MQ0x.j.prv_impl.j.ry*)self;
 	}
 	internal static unsafe void FreeTsBuffer(std.tn* self, std.tr1.ts* _Ptr, uint _Count)
 	{
@@ -884,15 +790,13 @@ unsafe internal partial class Module1
 	}
 	internal static unsafe MQCLI.FillTriangleLineFillInfo* AddressOf(MQCLI.FillTriangleLineFillInfo* _Arg)
 	{
-		MQCLI.FillTriangleLineFillInfo* result = _Arg;
-		return result;
+		return _Arg;
 	}
 	internal static unsafe int FindDocumentIndex(std.tr1.tt* self, MQCDocument** _Ax0)
 	{
 		// The document pointer is read through the reference wrapper before the call, so _Ax0 must
 		// point to a valid MQCDocument pointer.
-		int result = GetDocumentCount(AsRxPointer((std.tr1.tu*)self), *ReturnDocumentRef(_Ax0));
-		return result;
+		return GetDocumentCount(AsRxPointer((std.tr1.tu*)self), *ReturnDocumentRef(_Ax0));
 	}
 	internal static unsafe void ReleaseTpPointer(std.tj* _Alval, std.tr1.tp* _Pdest)
 	{
@@ -902,8 +806,7 @@ unsafe internal partial class Module1
 	{
 		// Both the document and the index are read through their pointer arguments, so neither
 		// pointer may be null.
-		MQCObject* result = GetDocumentObject(AsRwView((std.tr1.tw*)self), *ReturnDocumentRef(_Ax0), *ReturnIndexRef(_Ax1));
-		return result;
+		return GetDocumentObject(AsRwView((std.tr1.tw*)self), *ReturnDocumentRef(_Ax0), *ReturnIndexRef(_Ax1));
 	}
 	internal static unsafe void ReleaseTqPointer(std.tk* _Alval, std.tr1.tq* _Pdest)
 	{
@@ -911,8 +814,7 @@ unsafe internal partial class Module1
 	}
 	internal static unsafe int CountDocumentItems(std.tr1.tx* self, MQCDocument** _Ax0)
 	{
-		int result = GetDocumentMaterialCount(AsRzView((std.tr1.ty*)self), *ReturnDocumentRef(_Ax0));
-		return result;
+		return GetDocumentMaterialCount(AsRzView((std.tr1.ty*)self), *ReturnDocumentRef(_Ax0));
 	}
 	internal static unsafe void ReleaseTrPointer(std.tl* _Alval, std.tr1.tr* _Pdest)
 	{
@@ -920,8 +822,7 @@ unsafe internal partial class Module1
 	}
 	internal static unsafe MQCMaterial* GetMaterialByIndex(std.tr1.tz* self, MQCDocument** _Ax0, int* _Ax1)
 	{
-		MQCMaterial* result = GetDocumentMaterial(AsRyView((std.tr1.ua*)self), *ReturnDocumentRef(_Ax0), *ReturnIndexRef(_Ax1));
-		return result;
+		return GetDocumentMaterial(AsRyView((std.tr1.ua*)self), *ReturnDocumentRef(_Ax0), *ReturnIndexRef(_Ax1));
 	}
 	internal static unsafe void ReleaseTsPointer(std.tn* _Alval, std.tr1.ts* _Pdest)
 	{
@@ -933,7 +834,6 @@ unsafe internal partial class Module1
 	}
 	internal static unsafe MQ0x.j.prv_impl.j.rx* AsRxPointer(std.tr1.tu* self)
 	{
-		MQ0x.j.prv_impl.j.rx* result = (MQ0x.j.prv_impl.j.rx*)self;
-		return result;
+		return (MQ0x.j.prv_impl.j.rx*)self;
 	}
 }
