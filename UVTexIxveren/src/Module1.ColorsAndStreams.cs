@@ -244,19 +244,19 @@ internal partial class Module1
     }
     internal static unsafe int GetObjectCount(MQ0x.k.prv_impl.k.DocumentObjectReader* e, MQCDocument* doc)
     {
-        return Module1.cdn(doc);
+        return Module1.DocumentGetObjectCount(doc);
     }
     internal static unsafe MQCObject* GetObjectAt(MQ0x.k.prv_impl.k.DocumentObjectAccessor* e, MQCDocument* doc, int index)
     {
-        return Module1.cdo(doc, index);
+        return Module1.DocumentGetObject(doc, index);
     }
     internal static unsafe int GetMaterialCount(MQ0x.k.prv_impl.k.DocumentMaterialCounter* e, MQCDocument* doc)
     {
-        return Module1.cdq(doc);
+        return Module1.DocumentGetMaterialCount(doc);
     }
     internal static unsafe MQCMaterial* GetMaterialAt(MQ0x.k.prv_impl.k.DocumentMaterialAccessor* e, MQCDocument* doc, int index)
     {
-        return Module1.cdr(doc, index);
+        return Module1.DocumentGetMaterial(doc, index);
     }
     internal static unsafe void FillDocumentBuffer(MQCDocument* doc, sbyte* buffer, int buffer_size, sbyte* base_name)
     {
@@ -294,10 +294,10 @@ internal partial class Module1
         {
             // The count is read once, so the loop assumes the document's object count does not
             // change while it walks.
-            int num = Module1.cdn(doc);
+            int num = Module1.DocumentGetObjectCount(doc);
             for (int num2 = 0; num2 < num; num2++)
             {
-                MQCObject* ptr = Module1.cdo(doc, num2);
+                MQCObject* ptr = Module1.DocumentGetObject(doc, num2);
                 // Empty slots in the index range are skipped instead of ending the scan.
                 bool flag3 = ptr == null;
                 if (flag3)

@@ -255,22 +255,22 @@ internal unsafe partial class Module1
 
     internal static int GetObjectCount(MQ0x.m.prv_impl.m.ij* self, MQCDocument* doc)
     {
-        return cdn(doc);
+        return DocumentGetObjectCount(doc);
     }
 
     internal static MQCObject* GetObjectAt(MQ0x.m.prv_impl.m.ii* self, MQCDocument* doc, int index)
     {
-        return cdo(doc, index);
+        return DocumentGetObject(doc, index);
     }
 
     internal static int GetMaterialCount(MQ0x.m.prv_impl.m.il* self, MQCDocument* doc)
     {
-        return cdq(doc);
+        return DocumentGetMaterialCount(doc);
     }
 
     internal static MQCMaterial* GetMaterialAt(MQ0x.m.prv_impl.m.ik* self, MQCDocument* doc, int index)
     {
-        return cdr(doc, index);
+        return DocumentGetMaterial(doc, index);
     }
 
     internal static void FormatDocumentName(MQCDocument* doc, sbyte* buffer, int buffer_size, sbyte* base_name)

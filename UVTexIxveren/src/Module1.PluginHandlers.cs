@@ -7,19 +7,19 @@ internal partial class Module1
     #region Document access
     internal static unsafe int GetDocumentCount(MQ0x.j.prv_impl.j.rx* obj, MQCDocument* doc)
     {
-        return cdn(doc);
+        return DocumentGetObjectCount(doc);
     }
     internal static unsafe MQCObject* GetDocumentObject(MQ0x.j.prv_impl.j.rw* obj, MQCDocument* doc, int index)
     {
-        return cdo(doc, index);
+        return DocumentGetObject(doc, index);
     }
     internal static unsafe int GetDocumentMaterialCount(MQ0x.j.prv_impl.j.rz* obj, MQCDocument* doc)
     {
-        return cdq(doc);
+        return DocumentGetMaterialCount(doc);
     }
     internal static unsafe MQCMaterial* GetDocumentMaterial(MQ0x.j.prv_impl.j.ry* obj, MQCDocument* doc, int index)
     {
-        return cdr(doc, index);
+        return DocumentGetMaterial(doc, index);
     }
     internal static unsafe void WriteDocumentPath(MQCDocument* doc, sbyte* buffer, int buffer_size, sbyte* base_name)
     {
