@@ -329,8 +329,8 @@ internal unsafe partial class Module1
 
     internal static void InitializePi()
     {
-        // 4 * atan(1) = 4 * π/4 = π, computed once at startup into avf.
-        avf = 4 * atan(1.0);
+        // 4 * atan(1) = 4 * π/4 = π, computed once at startup into Pi.
+        Pi = 4 * atan(1.0);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
