@@ -287,10 +287,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe System.Collections.Generic.List<uint> CollectRootObjectIds(MQCDocument* doc, [MarshalAs(UnmanagedType.U1)] bool isRecursiveRootOnly)
     {
-        System.Collections.Generic.List<uint> list = null;
-        list = new System.Collections.Generic.List<uint>();
-        bool flag = doc != null;
-        if (flag)
+        System.Collections.Generic.List<uint> list = new System.Collections.Generic.List<uint>();
+        if (doc != null)
         {
             // The count is read once, so the loop assumes the document's object count does not
             // change while it walks.
@@ -299,48 +297,42 @@ internal partial class Module1
             {
                 MQCObject* ptr = Module1.DocumentGetObject(doc, num2);
                 // Empty slots in the index range are skipped instead of ending the scan.
-                bool flag3 = ptr == null;
-                if (flag3)
+                if (ptr == null)
                 {
                     continue;
                 }
                 // Only objects for which dla reports exactly 1 are candidates. The same test is
                 // used on the chain below.
-                bool flag4 = Module1.dla(ptr) != 1;
-                if (flag4)
+                if (Module1.dla(ptr) != 1)
                 {
                     continue;
                 }
                 uint item = Module1.dky(ptr);
                 // Guards against one id showing up twice. Contains is a linear scan, so this step
                 // costs O(n²) over the document.
-                bool flag5 = list.Contains(item);
-                if (flag5)
+                if (list.Contains(item))
                 {
                     continue;
                 }
-                bool flag6 = false;
-                bool flag7 = isRecursiveRootOnly;
+                bool dropped = false;
                 // In recursive mode, the object is dropped if any object reached through repeated
                 // dkm calls also has dla equal to 1. The walk ends at the first such match or at a
                 // null link.
-                if (flag7)
+                if (isRecursiveRootOnly)
                 {
                     MQCObject* ptr2 = Module1.dkm(doc, ptr);
                     while (ptr2 != null)
                     {
-                        bool flag8 = Module1.dla(ptr2) == 1;
-                        if (flag8)
+                        if (Module1.dla(ptr2) == 1)
                         {
-                            flag6 = true;
+                            dropped = true;
                             break;
                         }
                         ptr2 = Module1.dkm(doc, ptr2);
                     }
                 }
-                // Without recursive mode, flag6 stays false, so every unique candidate is added.
-                bool flag9 = !flag6;
-                if (flag9)
+                // Without recursive mode, dropped stays false, so every unique candidate is added.
+                if (!dropped)
                 {
                     list.Add(item);
                 }
