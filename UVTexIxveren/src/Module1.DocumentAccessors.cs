@@ -656,7 +656,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int CompareBytes(sbyte* first1, sbyte* first2, uint count)
 	{
-		return memcmp((void*)first1, (void*)first2, count);
+		return memcmp(first1, first2, count);
 	}
 
 	/// <summary>
@@ -664,7 +664,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe sbyte* FillBytes(sbyte* first, uint count, sbyte ch)
 	{
-		return (sbyte*)memset((void*)first, ch, count);
+		return (sbyte*)memset(first, ch, count);
 	}
 	#endregion
 
