@@ -857,8 +857,8 @@ namespace DotNetEx.IO
 						sep += "\\" + s;
 					}
 
-					string p1 = string.Format(@"(?<sep>[{0}\s]*)(?<element>[^{0}]+)", sep);
-					Regex wildPattern = new Regex(p1, regexOpt);
+					string splitPattern = string.Format(@"(?<sep>[{0}\s]*)(?<element>[^{0}]+)", sep);
+					Regex wildPattern = new Regex(splitPattern, regexOpt);
 
 					MatchCollection relationCol = wildPattern.Matches(relation);
 					MatchCollection relationColB = wildPattern.Matches(relationB);
@@ -974,20 +974,20 @@ namespace DotNetEx.IO
 
 			List<string> resElements = new List<string>();
 
-			string sepppppp = string.Empty;
+			string sepSet = string.Empty;
 			foreach (char s in (this.Policy ?? PathPolicy.Current).DirectorySeparators)
 			{
-				sepppppp += "\\" + s;
+				sepSet += "\\" + s;
 			}
-			string thisNormalizedSplitPattern = string.Format(@"(?<sep>[{0}\s]*)(?<element>[^{0}]+)", sepppppp);
+			string thisNormalizedSplitPattern = string.Format(@"(?<sep>[{0}\s]*)(?<element>[^{0}]+)", sepSet);
 			MatchCollection thisMatches = new Regex(thisNormalizedSplitPattern, regexOpt).Matches(thisRelation);
 
-			sepppppp = string.Empty;
+			sepSet = string.Empty;
 			foreach (char s in ((target == null ? null : target.Policy) ?? PathPolicy.Current).DirectorySeparators)
 			{
-				sepppppp += "\\" + s;
+				sepSet += "\\" + s;
 			}
-			string targetNormalizedSplitPattern = string.Format(@"(?<sep>[{0}\s]*)(?<element>[^{0}]+)", sepppppp);
+			string targetNormalizedSplitPattern = string.Format(@"(?<sep>[{0}\s]*)(?<element>[^{0}]+)", sepSet);
 			MatchCollection targetMatches = new Regex(targetNormalizedSplitPattern, regexOpt).Matches(targetRelation);
 
 			int i;
@@ -1393,11 +1393,11 @@ namespace DotNetEx.IO
 
 			//multiMatchがfalseなら「template.txt.sample」は「.sample」が返る
 			//multiMatchがtrueなら「template.txt.sample」は「.txt.sample」が返る
-			string p3 = string.Format(@"([{0}]{2}[^{0}{1}]*){2}$", regextExtSep, regexSep,multiMatch?"+":string.Empty);
+			string extPattern = string.Format(@"([{0}]{2}[^{0}{1}]*){2}$", regextExtSep, regexSep,multiMatch?"+":string.Empty);
 
 			// Single mode builds something like ([.][^./]*)$ and multi mode ([.]+[^./]*)+$. A name
 			// without any extension separator matches nothing, so the result is empty.
-			return new Regex(p3,regOpt).Match(name).Value;
+			return new Regex(extPattern,regOpt).Match(name).Value;
 		}
 
 		private static string GetExtentionName(string path, IPathPolicy policy)
@@ -1442,18 +1442,18 @@ namespace DotNetEx.IO
 					regexOpt = RegexOptions.IgnoreCase;
 				}
 
-				string p4 = string.Empty;
+				string sepSet = string.Empty;
 				foreach (char s in policy.DirectorySeparators)
 				{
-					p4 += "\\" + s;
+					sepSet += "\\" + s;
 				}
 
 				// Parent is lazy and the separator run is greedy. "a/b/c" gives "a/b", "/", "c".
 				// "a//b" gives "a", "//", "b". "a/b/" gives "a/b", "/", "".
-				Match p5m = new Regex(string.Format(@"(?<parent>.*?)(?<sep>[{0}]*)(?<name>[^{0}]*)$", p4), regexOpt).Match(path);
-				parent = p5m.Groups["parent"].Value;
-				sep = p5m.Groups["sep"].Value;
-				name = p5m.Groups["name"].Value;
+				Match match = new Regex(string.Format(@"(?<parent>.*?)(?<sep>[{0}]*)(?<name>[^{0}]*)$", sepSet), regexOpt).Match(path);
+				parent = match.Groups["parent"].Value;
+				sep = match.Groups["sep"].Value;
+				name = match.Groups["name"].Value;
 			}
 
 
@@ -1664,8 +1664,8 @@ namespace DotNetEx.IO
 			{
 				sepSet += "\\" + s;
 			}
-			string p1 = string.Format(@"(?<sep>[{0}\s]*)(?<element>[^{0}]+)", sepSet);
-			Regex pRgx = new Regex(p1, regexOpt);
+			string splitPattern = string.Format(@"(?<sep>[{0}\s]*)(?<element>[^{0}]+)", sepSet);
+			Regex pRgx = new Regex(splitPattern, regexOpt);
 
 			foreach (Match m in pRgx.Matches(path))
 			{
