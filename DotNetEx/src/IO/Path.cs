@@ -1022,9 +1022,7 @@ namespace DotNetEx.IO
 			}
 
 
-			string res = string.Join(string.Empty, resElements);
-
-			path.m_relation = res;
+			path.m_relation = string.Join(string.Empty, resElements);
 			if (string.IsNullOrWhiteSpace(path.m_relation))
 				path.m_relation = string.Empty;
 
@@ -1711,7 +1709,7 @@ namespace DotNetEx.IO
 				}
 			}
 
-			path = string.Join(string.Empty, resElements.ToArray());
+			path = string.Join(string.Empty, resElements);
 			if (string.IsNullOrWhiteSpace(path))
 				path = string.Empty;
 		}
