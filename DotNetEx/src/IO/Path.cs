@@ -858,10 +858,10 @@ namespace DotNetEx.IO
 					}
 
 					string splitPattern = string.Format(@"(?<sep>[{0}\s]*)(?<element>[^{0}]+)", sep);
-					Regex wildPattern = new Regex(splitPattern, regexOpt);
+					Regex splitRegex = new Regex(splitPattern, regexOpt);
 
-					MatchCollection relationCol = wildPattern.Matches(relation);
-					MatchCollection relationColB = wildPattern.Matches(relationB);
+					MatchCollection relationCol = splitRegex.Matches(relation);
+					MatchCollection relationColB = splitRegex.Matches(relationB);
 					#endregion
 					//次に共通部分のElements化
 					for (int i = 0; i < Math.Min(relationCol.Count, relationColB.Count); i++)
